@@ -1,0 +1,18 @@
+using Callisto.AspNetCore.Components.Blazor;
+using Microsoft.AspNetCore.Components;
+
+namespace Callisto.CompatibilityMatrix.Site.Components.Security.UserProduct;
+
+public partial class Upsert : IModalContent
+{
+    [Parameter]
+    public string Title { get; set; } = null!;
+
+    [Parameter]
+    public int UserID { get; set; }
+
+    protected override Task OnInitializedAsync() => ViewModel.Load(UserID);
+
+    [Inject]
+    private ViewModels.Security.UserProduct.UpsertViewModel ViewModel { get; set; } = null!;
+}

@@ -1,0 +1,6 @@
+namespace Callisto.CompatibilityMatrix.Site.Services.Api;
+
+public static class HttpClientNames
+{
+    public const string Default = "Default";
+}

@@ -1,0 +1,127 @@
+using System.ComponentModel.DataAnnotations;
+using Callisto.AspNetCore.Components.Blazor;
+using Callisto.AspNetCore.Components.Blazor.Forms;
+using Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersion;
+using Callisto.CompatibilityMatrix.Site.Services;
+
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersion;
+
+internal class UpdateViewModel
+{
+    #region Fields
+
+	private readonly IModalService modalService;
+	private readonly IToastService toastService;
+    private readonly IServiceFactory serviceFactory;
+
+	#endregion Fields
+
+    #region Constructor
+
+	public UpdateViewModel(IModalService modalService, IToastService toastService, IServiceFactory serviceFactory)
+	{
+		this.modalService = modalService ?? throw new ArgumentNullException(nameof(modalService));
+		this.toastService = toastService ?? throw new ArgumentNullException(nameof(toastService));
+		this.serviceFactory = serviceFactory ?? throw new ArgumentNullException(nameof(serviceFactory));
+	}
+
+	#endregion Constructor
+
+	#region Methods
+
+	public async Task Load(int productID, int productVersionID)
+	{
+		try
+		{
+			this.IsLoading = true;
+
+			var productVersion = await this.serviceFactory.CreateProductVersionsService().Get(productID, productVersionID);
+
+            productVersion.ToUpdateViewModel(this);
+
+            await this.DescriptionInputRichText.SetContent(this.Description);
+		}
+		finally
+		{
+			this.IsLoading = false;
+		}
+	}
+
+	public async Task Save()
+	{
+		try
+		{
+			this.IsLoading = true;
+
+			var updateDto = this.ToUpdateDto();
+
+			var productVersion = await this.serviceFactory.CreateProductVersionsService().Update(
+				this.ProductID,
+				this.ProductVersionID,
+				updateDto);
+
+			this.toastService.Show(new ToastOptions
+			{
+				Title = "Success",
+				Message = "Version was updated successfully!",
+				ToastLevel = ToastLevel.Success,
+			});
+
+			this.modalService.Close(new ModalResponse(ModalResult.Ok, productVersion));
+		}
+		catch (Exception ex)
+		{
+			this.toastService.Show(new ToastOptions
+			{
+				Title = "Error",
+				Message = ex.Message,
+				ToastLevel = ToastLevel.Error,
+			});
+
+			Close();
+		}
+		finally
+		{
+			this.IsLoading = false;
+		}
+	}
+
+	public void Close()
+		=> this.modalService.Close(ModalResponse.Cancel);
+
+	#endregion Methods
+
+	#region Properties
+	
+	public InputRichText DescriptionInputRichText { get; set; }
+
+	#endregion Properties
+
+	#region Form Properties
+
+	public bool IsLoading { get; private set; }
+	
+	[Required]
+	public int ProductID { get; set; }
+
+    [Required]
+	public int ProductVersionID { get; set; }
+
+	[Required]
+	[StringLength(200)]
+	public string Version { get; set; }
+
+	[Required]
+	[StringLength(200)]
+	public string Name { get; set; }
+
+	public string Description { get; set; }
+
+	public DateTime? ReleaseDT { get; set; }
+
+	public ProductVersionVisibility Visibility { get; set; }
+
+	public bool IsLifecycleScheduleVisible { get; set; }
+
+	#endregion Form Properties
+}

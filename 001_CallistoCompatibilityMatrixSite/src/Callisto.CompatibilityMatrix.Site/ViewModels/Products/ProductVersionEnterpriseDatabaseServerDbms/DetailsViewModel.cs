@@ -1,0 +1,45 @@
+using Callisto.CompatibilityMatrix.Site.Services;
+using ConfigDbms = Callisto.CompatibilityMatrix.Site.ViewModels.Config.Dbms;
+using System;
+using System.Threading.Tasks;
+
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionEnterpriseDatabaseServerDbms
+{
+   internal class DetailsViewModel
+   {
+      private readonly IServiceFactory serviceFactory;
+
+      public DetailsViewModel(IServiceFactory serviceFactory)
+      {
+         this.serviceFactory = serviceFactory ?? throw new ArgumentNullException(nameof(serviceFactory));
+      }
+
+      public async Task Load(int productID, int productVersionID, int productVersionDependencyID)
+      {
+         try
+         {
+            this.IsLoading = true;
+
+            var op = await serviceFactory.CreateProductVersionEnterpriseDatabaseServerDbmsesService().Get(productID, productVersionID, productVersionDependencyID);
+
+            op.ToDetailsViewModel(productID, this);
+         }
+         finally
+         {
+            this.IsLoading = false;
+         }
+      }
+
+      public int ProductID { get; set; } = default;
+
+      public int ProductVersionID { get; set; } = default;
+
+      public int ProductVersionEnterpriseDatabaseServerDbmsID { get; set; } = default;
+
+      public string Notes { get; set; }
+
+      public bool IsLoading { get; private set; } = false;
+
+      public ConfigDbms.SummaryViewModel Dbms { get; set; } = new ConfigDbms.SummaryViewModel();
+   }
+}

@@ -1,0 +1,60 @@
+using Callisto.CompatibilityMatrix.Site.Services;
+using Callisto.CompatibilityMatrix.Site.ViewModels.Config.Network;
+using System.Runtime.CompilerServices;
+
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionNetwork;
+
+internal class DetailsViewModel
+{
+    #region Fields
+
+    private readonly IServiceFactory serviceFactory;
+
+    #endregion
+
+    #region Constructors
+
+    public DetailsViewModel(IServiceFactory serviceFactory)
+    {
+        this.serviceFactory = serviceFactory ?? throw new ArgumentNullException(nameof(serviceFactory));
+    }
+
+    #endregion
+
+    #region Actions
+
+    public async Task Load(int productID, int productVersionID, int productVersionNetworkID)
+    {
+        try
+        {
+            IsLoading = true;
+
+            var response = await serviceFactory.CreateProductVersionNetworksService()
+                                               .Get(productID, productVersionID, productVersionNetworkID);
+
+            MappingExtensions.ToDetailsViewModel(response, productID, this);
+        }
+        finally
+        {
+            IsLoading = false;
+        }
+    }
+
+    #endregion
+
+    #region Properties
+
+    public int ProductID { get; set; }
+
+    public int ProductVersionID { get; set; }
+
+    public int ProductVersionNetworkID { get; set; }
+
+    public string? Notes { get; set; }
+
+    public Config.Network.SummaryViewModel Network { get; set; } = new();
+
+    public bool IsLoading { get; private set; }
+
+    #endregion
+}

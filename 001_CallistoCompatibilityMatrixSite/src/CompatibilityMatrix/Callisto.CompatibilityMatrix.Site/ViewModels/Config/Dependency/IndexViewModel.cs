@@ -1,0 +1,95 @@
+using Callisto.CompatibilityMatrix.Site.Services;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Threading.Tasks;
+using Callisto.AspNetCore.Components.Blazor;
+
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Config.Dependency
+{
+    internal class IndexViewModel
+    {
+        public ICollection<Item> Items { get; set; } = new List<Item>();
+
+        public class Item : Callisto.AspNetCore.Components.Blazor.ITableViewModel
+        {
+            private readonly IModalService modalService;
+
+            public Item(Callisto.AspNetCore.Components.Blazor.IModalService modalService)
+            {
+                this.modalService = modalService ?? throw new ArgumentNullException(nameof(modalService));
+            }
+
+            public async Task Edit()
+            {
+                var result = await modalService.Show<Site.Components.Config.Dependency.Update>("Edit Prerequisite", new Dictionary<string, object>
+                {
+                    { nameof(UpdateViewModel.ID), this.ID }
+                });
+
+                if (result.Result == Callisto.AspNetCore.Components.Blazor.ModalResult.Ok)
+                {
+                    if (result.Data is Shared.Model.Config.Dependency.GetResponse response)
+                    {
+                        this.ID = response.ID;
+                        this.Description = response.Description;
+                    }
+                }
+            }
+
+            public int ID { get; set; }
+            public string Description { get; set; }
+
+            public bool ShowChildContent { get; set; }
+        }
+
+        private readonly IModalService modalService;
+        private readonly IServiceFactory serviceFactory;
+
+        public IndexViewModel(Callisto.AspNetCore.Components.Blazor.IModalService modalService, IServiceFactory serviceFactory)
+        {
+            this.modalService = modalService ?? throw new ArgumentNullException(nameof(modalService));
+            this.serviceFactory = serviceFactory ?? throw new ArgumentNullException(nameof(serviceFactory));
+        }
+
+        public async Task Load()
+        {
+            try
+            {
+                this.IsLoading = true;
+
+                var response = await this.serviceFactory.CreateDependenciesService().List();
+
+                this.Items = response.Items.Select(x => new Item(this.modalService)
+                {
+                    ID = x.ID,
+                    Description = x.Description
+                }).ToList();
+            }
+            finally
+            {
+                this.IsLoading = false;
+            }
+        }
+
+        public async Task Add()
+        {
+            var result = await modalService.Show<Site.Components.Config.Dependency.Create>("Add Prerequisite");
+
+            if (result.Result == Callisto.AspNetCore.Components.Blazor.ModalResult.Ok)
+            {
+                if (result.Data is Shared.Model.Config.Dependency.CreateResponse response)
+                {
+                    this.Items.Add(new Item(modalService)
+                    {
+                        ID = response.ID,
+                        Description = response.Description
+                    });
+                }
+            }
+        }
+
+        public bool IsLoading { get; private set; }
+    }
+}

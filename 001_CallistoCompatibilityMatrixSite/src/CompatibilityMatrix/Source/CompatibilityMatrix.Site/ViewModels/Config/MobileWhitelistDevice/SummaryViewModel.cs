@@ -1,0 +1,9 @@
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Config.MobileWhitelistDevice
+{
+    public class SummaryViewModel
+    {
+        public Guid ID { get; set; }
+
+        public string? Name { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Callisto.CompatibilityMatrix.Site.ViewModels.Config.Network;
+
+public class SummaryViewModel
+{
+    public int NetworkID { get; set; }
+
+    public string Protocol { get; set; } = default!;
+}

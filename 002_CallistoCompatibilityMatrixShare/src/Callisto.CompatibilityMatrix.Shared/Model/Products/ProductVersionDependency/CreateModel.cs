@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionDependency
+{
+    public class CreateModel
+    {
+        [Required]
+        public int DependencyID { get; set; }
+        public string? Notes { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionEnterpriseDatabaseServerDbms
+{
+    public class SummaryModel
+    {
+        public int ProductVersionEnterpriseDatabaseServerDbmsID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int DbmsID { get; set; }
+        public Config.Dbms.SummaryModel Dbms { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionEnterpriseDatabaseServerOperatingSystem
+{
+    public class SummaryModel
+    {
+        public int ProductVersionEnterpriseDatabaseServerOperatingSystemID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int OperatingSystemID { get; set; }
+        public Config.OperatingSystem.SummaryModel OperatingSystem { get; set; }
+    }
+}

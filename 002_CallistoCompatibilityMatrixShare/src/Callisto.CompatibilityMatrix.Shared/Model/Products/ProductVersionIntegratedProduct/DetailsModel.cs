@@ -1,0 +1,11 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionIntegratedProduct
+{
+    public class DetailsModel
+    {
+        public int ProductVersionIntegratedProductID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int IntegratedProductID { get; set; }
+        public string? Notes { get; set; }
+        public Config.IntegratedProduct.SummaryModel IntegratedProduct { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionLicense
+{
+    public class SummaryModel
+    {
+        public int ProductVersionLicenseID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int LicenseID { get; set; }
+        public Config.License.SummaryModel License { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionLifecyclePolicy
+{
+    public class DetailsModel
+    {
+        public int ProductVersionLifecyclePolicyID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int LifecyclePolicyID { get; set; }
+        public DateTime? SupportEndDT { get; set; }
+        public Config.LifecyclePolicy.SummaryModel LifecyclePolicy { get; set; }
+    }
+}

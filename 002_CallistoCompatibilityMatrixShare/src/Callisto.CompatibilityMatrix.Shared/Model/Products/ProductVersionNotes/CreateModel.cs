@@ -1,0 +1,8 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionNotes
+{
+    public class CreateModel
+    {
+        public string? Notes { get; set; }
+        public int SortOrder { get; set; }
+    }
+}

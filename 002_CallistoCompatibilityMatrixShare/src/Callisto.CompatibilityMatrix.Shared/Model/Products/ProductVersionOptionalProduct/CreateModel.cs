@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionOptionalProduct
+{
+    public class CreateModel
+    {
+        [Required]
+        public int OptionalProductID { get; set; }
+        public string? Notes { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionRevision
+{
+    public class UpdateModel
+    {
+        [Required]
+        public DateTime RevisionDT { get; set; }
+        [Required]
+        public string? RevisedBy { get; set; }
+        [Required]
+        public string? Notes { get; set; }
+        public bool IsSystem { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionRemoteClientTechnologyApplicationPublishingProduct
+{
+    public class SummaryModel
+    {
+        public int ProductVersionRemoteClientTechnologyApplicationPublishingProductID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int ApplicationPublishingProductID { get; set; }
+        public Config.ApplicationPublishingProduct.SummaryModel ApplicationPublishingProduct { get; set; }
+    }
+}

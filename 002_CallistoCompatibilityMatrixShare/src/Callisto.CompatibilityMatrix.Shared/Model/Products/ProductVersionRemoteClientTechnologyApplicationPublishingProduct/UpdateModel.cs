@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionRemoteClientTechnologyApplicationPublishingProduct
+{
+    public class UpdateModel
+    {
+        [Required]
+        public int ApplicationPublishingProductID { get; set; }
+        public string? Notes { get; set; }
+    }
+}

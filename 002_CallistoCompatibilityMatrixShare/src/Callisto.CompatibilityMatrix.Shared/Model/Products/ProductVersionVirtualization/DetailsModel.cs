@@ -1,0 +1,13 @@
+using Callisto.CompatibilityMatrix.Shared.Model.Config;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionVirtualization
+{
+    public class DetailsModel
+    {
+        public int ProductVersionVirtualizationID { get; set; }
+        public int ProductVersionID { get; set; }
+        public int VirtualizationID { get; set; }
+        public string Notes { get; set; }
+        public Callisto.CompatibilityMatrix.Shared.Model.Config.Virtualization.SummaryModel Virtualization { get; set; }
+    }
+}

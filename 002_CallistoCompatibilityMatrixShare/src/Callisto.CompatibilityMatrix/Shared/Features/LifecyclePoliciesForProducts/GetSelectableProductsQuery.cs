@@ -1,0 +1,7 @@
+using MediatR;
+
+namespace Callisto.CompatibilityMatrix.Shared.Features.LifecyclePoliciesForProducts;
+
+public class GetSelectableProductsQuery : IRequest<Result<GetSelectableProductsResponse>>
+{
+}

@@ -1,0 +1,8 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.MobileDevice;
+
+public class CreateResponse
+{
+    public Guid ID { get; set; }
+    public string Name { get; set; }
+    public string SpecificationUrl { get; set; }
+}

@@ -1,0 +1,7 @@
+using MediatR;
+
+namespace Callisto.CompatibilityMatrix.Shared.Features.PseLifecyclePolicies;
+
+public sealed class GetPseLifecyclePoliciesQuery : IRequest<Result<GetPseLifecyclePoliciesResponse>>
+{
+}

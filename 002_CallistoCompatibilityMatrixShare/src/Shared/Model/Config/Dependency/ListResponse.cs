@@ -1,0 +1,12 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.Dependency;
+
+public class ListResponse
+{
+    public IEnumerable<Item> Items { get; set; } = new List<Item>();
+
+    public class Item
+    {
+        public int ID { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.Dependency;
+
+public class UpdateRequest
+{
+    public string Description { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.IntegratedProduct;
+
+public class GetResponse
+{
+    public int ID { get; set; }
+    public string Name { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.License;
+
+public class ListResponse
+{
+    public IEnumerable<Item> Items { get; set; } = new List<Item>();
+
+    public class Item
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+    }
+}

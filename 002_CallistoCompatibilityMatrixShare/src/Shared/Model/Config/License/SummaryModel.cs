@@ -1,0 +1,7 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.License;
+
+public class SummaryModel
+{
+    public int LicenseID { get; set; }
+    public string Name { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.MobileBrowser;
+
+public class CreateResponse
+{
+    public Guid ID { get; set; }
+    public string Name { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Callisto.CompatibilityMatrix.Shared.Model.Config.MobileRequirement;
+
+public class SummaryModel
+{
+    public Guid ID { get; set; }
+    public string Name { get; set; }
+}

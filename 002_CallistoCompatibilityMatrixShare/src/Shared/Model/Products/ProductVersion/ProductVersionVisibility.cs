@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersion;
+
+public enum ProductVersionVisibility
+{
+    [Display(Description = "Product Administrators")]
+    ProductAdministrators,
+    [Display(Description = "Product Reviewers")]
+    ProductReviewer,
+    [Display(Description = "Everyone")]
+    Everyone
+}
