@@ -24,4 +24,12 @@ public static class StringExtensions
 
         return results;
     }
+
+    public static string TruncateWithEllipse(this string text, int maxLength)
+    {
+        if (string.IsNullOrEmpty(text) || text.Length <= maxLength)
+            return text;
+
+        return text.Substring(0, maxLength) + "...";
+    }
 }

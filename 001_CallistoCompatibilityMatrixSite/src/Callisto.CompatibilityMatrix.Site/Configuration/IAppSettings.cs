@@ -1,0 +1,6 @@
+namespace Callisto.CompatibilityMatrix.Site.Configuration;
+
+public interface IAppSettings
+{
+    IEnumerable<string> GetHiddenSections();
+}

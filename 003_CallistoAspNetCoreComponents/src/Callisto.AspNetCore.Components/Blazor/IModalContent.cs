@@ -1,0 +1,6 @@
+namespace Callisto.AspNetCore.Components.Blazor;
+
+public interface IModalContent
+{
+    string Title { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Callisto.AspNetCore.Components.Blazor;
+
+public interface ITableViewModel
+{
+    bool ShowChildContent { get; set; }
+}

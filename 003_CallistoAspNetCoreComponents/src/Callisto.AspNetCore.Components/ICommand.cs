@@ -1,0 +1,8 @@
+using System.Threading.Tasks;
+
+namespace Callisto.AspNetCore.Components;
+
+public interface ICommand
+{
+    Task Execute();
+}

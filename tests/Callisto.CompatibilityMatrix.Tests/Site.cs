@@ -1,0 +1,46 @@
+using Callisto.CompatibilityMatrix.Site.Services.Api;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Api = Callisto.CompatibilityMatrix.Stubs.Api;
+
+namespace Callisto.CompatibilityMatrix.Tests;
+
+/// <summary>
+/// The site's services and view models, joined by the site's own registration, talking to the
+/// stand-in API hosted in this process. Each instance starts with an empty API.
+/// </summary>
+public sealed class Site : IDisposable
+{
+    private readonly WebApplicationFactory<Api.Program> api = new();
+    private readonly ServiceProvider services;
+
+    public Site()
+    {
+        var configuration = new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string> { ["Api:BaseAddress"] = "http://localhost/" })
+            .Build();
+
+        var collection = new ServiceCollection();
+        collection.AddSingleton<IConfiguration>(configuration);
+        collection.AddCompatibilityMatrixSite(configuration);
+        collection.AddHttpClient(HttpClientNames.Default).ConfigurePrimaryHttpMessageHandler(() => api.Server.CreateHandler());
+        services = collection.BuildServiceProvider();
+    }
+
+    public T Get<T>() where T : notnull => services.GetRequiredService<T>();
+
+    /// <summary>Starts what opens a modal, fills the modal's view model as the user would, and waits for the opener to finish.</summary>
+    public async Task ThroughModal<TModal>(Func<Task> opener, Func<TModal, Task> fill) where TModal : notnull
+    {
+        var opening = opener();
+        await fill(Get<TModal>());
+        await opening;
+    }
+
+    public void Dispose()
+    {
+        services.Dispose();
+        api.Dispose();
+    }
+}
