@@ -29,6 +29,12 @@ public class Program
             ("MobileRequirement", "mobile-requirements"), ("MobileWhitelistDevice", "mobile-whitelist-devices"),
         })
             app.MapConfig(entity, plural);
+        app.MapToolGroups();
+        app.MapProducts();
+        app.MapProductVersionParts();
+        app.MapProductVersionMobileParts();
+        app.MapReports();
+        app.MapSecurity();
 
         return app;
     }

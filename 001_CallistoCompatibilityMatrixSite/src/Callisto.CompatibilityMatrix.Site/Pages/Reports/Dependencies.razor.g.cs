@@ -70,133 +70,114 @@ using Callisto.AspNetCore.Components;
 #nullable disable
 #nullable restore
 #line 11 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Charts;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 12 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.DevExpress;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 13 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Findings;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 14 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Forms;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 15 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Layouts;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 16 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Misc;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 17 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.NavGrid;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 18 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.AspNetCore.Components.Wizard;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 19 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 20 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Cryptography;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 21 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Dialogs;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 22 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Diffing;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 23 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.JsonSchemaForm;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 24 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Numerics;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 25 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Tables;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 26 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.Wizard;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 27 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Controls.ContentManagement;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 28 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.Net.Http;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 29 "C:\Callisto.CompatibilityMatrix\Callisto.CompatibilityMatrix.Site\_Imports.razor"
-using Callisto.CompatibilityMatrix.DataModels;
 
 #line default
 #line hidden
