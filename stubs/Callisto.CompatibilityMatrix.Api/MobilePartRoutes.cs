@@ -5,5 +5,16 @@ public static class MobilePartRoutes
 {
     public static void MapProductVersionMobileParts(this WebApplication app)
     {
+        foreach (var (entity, part, keyName) in new[]
+        {
+            ("MobileBESLicense", "mobile-bes-licenses", "MobileBESLicenseID"),
+            ("MobileBrowser", "mobile-browsers", "MobileBrowserID"),
+            ("MobileNetwork", "mobile-networks", "MobileNetworkID"),
+            ("MobileOfflineNetworkNote", "mobile-offline-network-notes", "ProductVersionMobileOfflineNetworkNoteID"),
+            ("MobileOperatingSystem", "mobile-operating-systems", "MobileOperatingSystemID"),
+            ("MobileRequirement", "mobile-requirements", "MobileRequirementID"),
+            ("MobileWhitelistDevice", "mobile-whitelist-devices", "MobileWhitelistDeviceID"),
+        })
+            app.MapProductVersionMobilePart(entity, part, keyName);
     }
 }
