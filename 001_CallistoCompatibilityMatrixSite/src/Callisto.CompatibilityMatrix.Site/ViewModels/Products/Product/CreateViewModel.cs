@@ -1,6 +1,5 @@
 using Callisto.AspNetCore.Components;
 using Callisto.AspNetCore.Components.Blazor;
-using Callisto.AspNetCore.Components.ValidationAttributes;
 using Callisto.AspNetCore.Components.ViewModels;
 using Callisto.CompatibilityMatrix.Shared.Model.Products.Product;
 using Callisto.CompatibilityMatrix.Site.Services;
