@@ -1,4 +1,5 @@
 using Callisto.CompatibilityMatrix.Site.Services.Api;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -12,11 +13,14 @@ namespace Callisto.CompatibilityMatrix.Tests;
 /// </summary>
 public sealed class Site : IDisposable
 {
-    private readonly WebApplicationFactory<Api.Program> api = new();
+    private readonly WebApplicationFactory<Api.Program> root = new();
+    private readonly WebApplicationFactory<Api.Program> api;
     private readonly ServiceProvider services;
 
-    public Site()
+    /// <param name="configureApi">Changes to the stand-in API's host for one test, e.g. a middleware that answers 403.</param>
+    public Site(Action<IWebHostBuilder> configureApi = null)
     {
+        api = configureApi is null ? root : root.WithWebHostBuilder(configureApi);
         var configuration = new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string> { ["Api:BaseAddress"] = "http://localhost/" })
             .Build();
@@ -41,6 +45,6 @@ public sealed class Site : IDisposable
     public void Dispose()
     {
         services.Dispose();
-        api.Dispose();
+        root.Dispose();
     }
 }
