@@ -69,7 +69,7 @@ public static class Routes
             var row = Store.ToRow(body);
             row["ProductID"] = productID;
             row["ProductVersionID"] = productVersionID;
-            row[keyName] = id;
+            row[keyName] = id.ToString();
             return Results.Ok(store.Shape(table.Put(row, Picks(productVersionID, id.ToString())), details));
         });
 

@@ -105,7 +105,7 @@ public class Table
     {
         lock (rows)
         {
-            JsonNode id = guidIDs ? JsonValue.Create(Guid.NewGuid()) : JsonValue.Create(++lastID);
+            JsonNode id = guidIDs ? JsonValue.Create(Guid.NewGuid().ToString()) : JsonValue.Create(++lastID);
             row["ID"] = id.DeepClone();
             row[IdName] = id;
             rows.Add(row);
