@@ -1,0 +1,21 @@
+using Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionMobileNetwork;
+using Microsoft.AspNetCore.Components;
+
+namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionMobileNetwork;
+
+public partial class Details : ComponentBase
+{
+    [Parameter]
+    public int ProductID { get; set; }
+
+    [Parameter]
+    public int ProductVersionID { get; set; }
+
+    [Parameter]
+    public Guid MobileNetworkID { get; set; }
+
+    [Inject]
+    private DetailsViewModel ViewModel { get; set; }
+
+    protected override Task OnInitializedAsync() => ViewModel.Load(ProductID, ProductVersionID, MobileNetworkID);
+}
