@@ -1,4 +1,7 @@
 // Stand-in for the Compatibility Matrix's backend API: a version's enterprise and remote-client parts.
+using System.Text.Json;
+using System.Text.Json.Nodes;
+
 namespace Callisto.CompatibilityMatrix.Stubs.Api;
 
 public static class PartRoutes
@@ -25,5 +28,53 @@ public static class PartRoutes
             ("RemoteClientTechnologyOperatingSystem", "remote-client-technology-operating-systems"),
         })
             app.MapProductVersionPart(entity, part);
+
+        app.RefuseUnknownItems();
+    }
+
+    /// <summary>The configured item that a part points at, by the part's route, e.g. a DBMS through "DbmsID".</summary>
+    private static readonly Dictionary<string, string> Items = new()
+    {
+        ["dependencies"] = "Dependency",
+        ["enterprise-ancillary-server-dbmses"] = "Dbms",
+        ["enterprise-ancillary-server-operating-systems"] = "OperatingSystem",
+        ["enterprise-client-dbmses"] = "Dbms",
+        ["enterprise-client-operating-systems"] = "OperatingSystem",
+        ["enterprise-database-server-dbmses"] = "Dbms",
+        ["enterprise-database-server-operating-systems"] = "OperatingSystem",
+    };
+
+    /// <summary>A part may only be added or changed to point at a configured item that exists: 400 with the message otherwise.</summary>
+    private static void RefuseUnknownItems(this WebApplication app)
+    {
+        var store = app.Services.GetRequiredService<Store>();
+
+        app.Use(async (context, next) =>
+        {
+            var path = context.Request.Path.Value!.Split('/', StringSplitOptions.RemoveEmptyEntries);
+            if (context.Request.Method is "POST" or "PUT" && path is ["products", _, "versions", _, var part, ..] && Items.TryGetValue(part, out var entity))
+            {
+                context.Request.EnableBuffering();
+                JsonObject body;
+                try
+                {
+                    body = await JsonNode.ParseAsync(context.Request.Body) as JsonObject;
+                }
+                catch (JsonException)
+                {
+                    body = null;
+                }
+                context.Request.Body.Position = 0;
+
+                var id = body?.FirstOrDefault(x => string.Equals(x.Key, entity + "ID", StringComparison.OrdinalIgnoreCase)).Value?.ToString() ?? "0";
+                if (body is not null && store.Table(entity).Find(id) is null)
+                {
+                    await Results.Text($"{entity} {id} does not exist.", statusCode: StatusCodes.Status400BadRequest).ExecuteAsync(context);
+                    return;
+                }
+            }
+
+            await next();
+        });
     }
 }

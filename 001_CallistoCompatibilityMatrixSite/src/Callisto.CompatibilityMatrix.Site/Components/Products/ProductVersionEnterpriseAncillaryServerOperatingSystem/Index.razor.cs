@@ -59,7 +59,7 @@ public class Index : ComponentBase
             {nameof(ProductVersionID), ProductVersionID}
         });
 
-        var result = await modal.Result;
+        var result = modal.Result;
         if (result == ModalResult.OK)
             await Load();
     }
@@ -79,7 +79,7 @@ public class Index : ComponentBase
             { nameof(ConfirmModalContent.ModalLevel), ConfirmModalLevel.Danger}
         });
 
-        var result = await modal.Result;
+        var result = modal.Result;
         if(result == ModalResult.Yes) {
             try {
                 await ServiceFactory.CreateProductVersionEnterpriseAncillaryServerOperatingSystemsService()

@@ -21,7 +21,7 @@ public class SummaryViewModel : ITableViewModel
 
   public async Task<ModalResult> Edit()
   {
-    IDictionary<string, object?> parameters = new Dictionary<string, object?>
+    Dictionary<string, object?> parameters = new Dictionary<string, object?>
     {
             { nameof(Update.ProductID), ProductID },
             { nameof(Update.ProductVersionID), ProductVersionID },
