@@ -126,7 +126,7 @@ internal class DependenciesViewModel
             SelectableDependencies = new List<SelectOptionViewModel>();
             switch (reportType)
             {
-                case ReportType.ApplicationPublishing:
+                case ReportType.ApplicationPublishingProduct:
                 {
                     var response = await serviceFactory.CreateApplicationPublishingProductsService().List();
                     SelectableDependencies = response.Items.Select(x => new SelectOptionViewModel
@@ -138,7 +138,7 @@ internal class DependenciesViewModel
                     break;
                 }
 
-                case ReportType.Dependency:
+                case ReportType.Prerequisites:
                 {
                     var response = await serviceFactory.CreateDependenciesService().List();
                     SelectableDependencies = response.Items.Select(x => new SelectOptionViewModel
@@ -150,7 +150,7 @@ internal class DependenciesViewModel
                     break;
                 }
 
-                case ReportType.DBMS:
+                case ReportType.EnterpriseDatabaseServerDbms:
                 {
                     var response = await serviceFactory.CreateDbmsesService().List();
                     SelectableDependencies = response.Items.Select(x => new SelectOptionViewModel
@@ -162,8 +162,8 @@ internal class DependenciesViewModel
                     break;
                 }
 
-                case ReportType.OperatingSystem:
-                case ReportType.RemoteClient:
+                case ReportType.EnterpriseClientOperatingSystem:
+                case ReportType.EnterpriseDatabaseServerOperatingSystem:
                 {
                     var response = await serviceFactory.CreateOperatingSystemsService().List();
                     SelectableDependencies = response.Items.Select(x => new SelectOptionViewModel
