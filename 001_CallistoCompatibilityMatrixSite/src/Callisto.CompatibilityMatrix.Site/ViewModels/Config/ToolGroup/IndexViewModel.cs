@@ -59,7 +59,7 @@ internal class IndexViewModel
             { nameof(ConfirmModalContent.ModalLevel), ConfirmModalLevel.Warning },
         });
 
-        if (result.Result == ModalResult.Confirm2)
+        if (result.Result == ModalResult.Confirm)
         {
             try
             {
