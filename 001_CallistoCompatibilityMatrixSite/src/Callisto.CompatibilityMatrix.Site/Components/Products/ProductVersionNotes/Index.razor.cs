@@ -1,3 +1,4 @@
+using Callisto.AspNetCore.Components;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
 using Callisto.CompatibilityMatrix.Site.ViewModels;

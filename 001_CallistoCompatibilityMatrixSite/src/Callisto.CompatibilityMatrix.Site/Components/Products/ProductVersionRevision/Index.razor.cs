@@ -1,3 +1,4 @@
+using Callisto.AspNetCore.Components;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Shared.Model.Products.ProductVersionRevision;
 using Callisto.CompatibilityMatrix.Site.ViewModels;

@@ -34,7 +34,7 @@ public class SummaryViewModel : ITableViewModel
             if (modalResponse.Data is Shared.Model.Products.Product.DetailsModel product)
             {
                 product.ToSummaryViewModel(
-                    viewModel: this,
+                    vm: this,
                     this.modalService);
             }
         }

@@ -35,7 +35,7 @@ public class SummaryViewModel : ITableViewModel
             if (modalResponse.Data is Shared.Model.Products.ProductVersion.DetailsModel productVersion)
             {
                 productVersion.ToSummaryViewModel(
-                    viewModel: this);
+                    vm: this);
             }
         }
     }

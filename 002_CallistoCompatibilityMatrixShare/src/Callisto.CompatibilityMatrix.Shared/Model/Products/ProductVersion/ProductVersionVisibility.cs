@@ -7,7 +7,7 @@ public enum ProductVersionVisibility
     [Display(Description = "Product Administrators")]
     ProductAdministrators,
     [Display(Description = "Product Reviewers")]
-    ProductReviewer,
+    ProductReviewers,
     [Display(Description = "Everyone")]
     Everyone
 }
