@@ -6,6 +6,10 @@ public interface IProductVersionsService
 {
     Task<DetailsModel> Get(int productID, int productVersionID);
 
+    Task<IEnumerable<SummaryModel>> List(int productID);
+
+    Task<IEnumerable<SummaryModel>> Summaries(int productID);
+
     Task<SummaryModel> Create(int productID, CreateModel model);
 
     Task<DetailsModel> Update(int productID, int productVersionID, UpdateModel model);

@@ -8,6 +8,8 @@ public interface IProductsService
 
     Task<ICollection<SummaryModel>> List();
 
+    Task<IEnumerable<SummaryModel>> Summaries();
+
     Task<SummaryModel> Create(CreateModel model);
 
     Task<DetailsModel> Update(int id, UpdateModel model);

@@ -11,6 +11,10 @@ internal class ProductVersionsService : ApiService, IProductVersionsService
 
     public Task<DetailsModel> Get(int productID, int productVersionID) => Get<DetailsModel>($"products/{productID}/versions/{productVersionID}");
 
+    public Task<IEnumerable<SummaryModel>> List(int productID) => Get<IEnumerable<SummaryModel>>($"products/{productID}/versions");
+
+    public Task<IEnumerable<SummaryModel>> Summaries(int productID) => List(productID);
+
     public Task<SummaryModel> Create(int productID, CreateModel model) => Post<SummaryModel>($"products/{productID}/versions", model);
 
     public Task<DetailsModel> Update(int productID, int productVersionID, UpdateModel model) => Put<DetailsModel>($"products/{productID}/versions/{productVersionID}", model);

@@ -13,6 +13,8 @@ internal class ProductsService : ApiService, IProductsService
 
     public Task<ICollection<SummaryModel>> List() => Get<ICollection<SummaryModel>>("products");
 
+    public async Task<IEnumerable<SummaryModel>> Summaries() => await List();
+
     public Task<SummaryModel> Create(CreateModel model) => Post<SummaryModel>("products", model);
 
     public Task<DetailsModel> Update(int id, UpdateModel model) => Put<DetailsModel>($"products/{id}", model);

@@ -1,4 +1,4 @@
-namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionMobileOfflineNetworkNote;
+namespace Callisto.CompatibilityMatrix.Site;
 
 internal static class BooleanExtensions
 {
