@@ -1186,6 +1186,8 @@ internal static class MappingExtensions
 
         return new Shared.Model.Products.ProductVersionIntegratedProduct.UpdateModel
         {
+            ProductVersionIntegratedProductID = vm.ProductVersionIntegratedProductID,
+            ProductVersionID = vm.ProductVersionID,
             IntegratedProductID = vm.IntegratedProductID,
             Notes = vm.Notes
         };

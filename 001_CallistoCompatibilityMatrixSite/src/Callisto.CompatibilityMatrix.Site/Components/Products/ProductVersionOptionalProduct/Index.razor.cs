@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
-using Callisto.CompatibilityMatrix.Site.Services.ProductVersionOptionalProducts;
 using Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionOptionalProduct;
 using Microsoft.AspNetCore.Components;
 using System;

@@ -1,5 +1,6 @@
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
+using Callisto.CompatibilityMatrix.Site.ViewModels;
 using Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionRemoteClientTechnologyDbms;
 
 using Microsoft.AspNetCore.Components;

@@ -32,7 +32,7 @@ namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionIn
 
                 var response = await serviceFactory.CreateProductVersionIntegratedProductsService().Get(productID, productVersionID, productVersionIntegratedProductID);
 
-                response.ToDetailsViewModel(productID, viewModel: this);
+                response.ToDetailsViewModel(productID, vm: this);
             }
             finally
             {

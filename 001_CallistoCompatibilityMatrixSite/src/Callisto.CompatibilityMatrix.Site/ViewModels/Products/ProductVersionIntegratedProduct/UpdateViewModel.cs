@@ -45,7 +45,7 @@ namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionIn
 
                 var response = await serviceFactory.CreateProductVersionIntegratedProductsService().Get(productID, productVersionID, productVersionIntegratedProductID);
 
-                response.ToUpdateViewModel(productID, viewModel: this);
+                response.ToUpdateViewModel(productID, vm: this);
 
                 SelectableIntegratedProducts = await GetSelectableIntegratedProducts(IntegratedProductID);
             }

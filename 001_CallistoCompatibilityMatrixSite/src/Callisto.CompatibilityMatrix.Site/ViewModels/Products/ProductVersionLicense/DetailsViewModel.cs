@@ -32,7 +32,7 @@ namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionLi
 
                 var response = await serviceFactory.CreateProductVersionLicensesService().Get(productID, productVersionID, productVersionLicenseID);
 
-                response.ToDetailsViewModel(productID, viewModel: this);
+                response.ToDetailsViewModel(productID, vm: this);
             }
             finally
             {

@@ -45,7 +45,7 @@ namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionLi
 
                 var response = await serviceFactory.CreateProductVersionLicensesService().Get(productID, productVersionID, productVersionLicenseID);
 
-                response.ToUpdateViewModel(productID, viewModel: this);
+                response.ToUpdateViewModel(productID, vm: this);
 
                 SelectableLicenses = await GetSelectableLicenses(LicenseID);
             }

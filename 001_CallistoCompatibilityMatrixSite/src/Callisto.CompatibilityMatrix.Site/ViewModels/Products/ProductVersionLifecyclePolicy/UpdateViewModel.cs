@@ -47,7 +47,7 @@ namespace Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionLi
 
                 var response = await serviceFactory.CreateProductVersionLifecyclePoliciesService().Get(productID, productVersionID, productVersionLifecyclePolicyID);
 
-                response.ToUpdateViewModel(productID, viewModel: this);
+                response.ToUpdateViewModel(productID, vm: this);
 
                 SelectableLifecyclePolicies = await GetSelectableLifecyclePolicies(LifecyclePolicyID);
             }

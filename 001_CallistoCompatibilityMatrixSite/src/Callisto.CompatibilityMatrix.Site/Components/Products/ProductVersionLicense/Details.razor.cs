@@ -1,0 +1,21 @@
+using Callisto.CompatibilityMatrix.Site.ViewModels.Products.ProductVersionLicense;
+using Microsoft.AspNetCore.Components;
+
+namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionLicense;
+
+public partial class Details : ComponentBase
+{
+    [Parameter]
+    public int ProductID { get; set; }
+
+    [Parameter]
+    public int ProductVersionID { get; set; }
+
+    [Parameter]
+    public int ProductVersionLicenseID { get; set; }
+
+    [Inject]
+    private DetailsViewModel ViewModel { get; set; } = default!;
+
+    protected override Task OnInitializedAsync() => ViewModel.Load(ProductID, ProductVersionID, ProductVersionLicenseID);
+}
