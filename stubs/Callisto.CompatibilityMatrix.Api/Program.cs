@@ -32,6 +32,7 @@ public class Program
         app.MapToolGroups();
         app.MapProducts();
         app.MapProductVersionParts();
+        app.MapProductVersionLifecyclePolicies();
         app.MapProductVersionMobileParts();
         app.MapReports();
         app.MapSecurity();

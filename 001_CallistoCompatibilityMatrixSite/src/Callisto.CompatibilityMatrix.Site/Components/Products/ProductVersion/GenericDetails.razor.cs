@@ -29,6 +29,7 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersion
             ("monitor", "Enterprise Database Server Operating Systems", typeof(ProductVersionEnterpriseDatabaseServerOperatingSystem.Index)),
             ("cart", "Integrated Products", typeof(ProductVersionIntegratedProduct.Index)),
             ("badge", "Licenses", typeof(ProductVersionLicense.Index)),
+            ("calendar", "Lifecycle Policies", typeof(ProductVersionLifecyclePolicy.Index)),
             ("wifi", "Networks", typeof(ProductVersionNetwork.Index)),
             ("pencil", "Notes", typeof(ProductVersionNotes.Index)),
             ("cart", "Optional Products", typeof(ProductVersionOptionalProduct.Index)),
