@@ -1,3 +1,4 @@
+using Bunit;
 using Callisto.CompatibilityMatrix.Site.Services.Api;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
@@ -15,24 +16,34 @@ public sealed class Site : IDisposable
 {
     private readonly WebApplicationFactory<Api.Program> root = new();
     private readonly WebApplicationFactory<Api.Program> api;
+    private readonly IConfiguration configuration;
     private readonly ServiceProvider services;
 
     /// <param name="configureApi">Changes to the stand-in API's host for one test, e.g. a middleware that answers 403.</param>
-    public Site(Action<IWebHostBuilder> configureApi = null)
+    /// <param name="settings">Site settings beside Api:BaseAddress, e.g. Reports:HiddenSections:0.</param>
+    public Site(Action<IWebHostBuilder> configureApi = null, IDictionary<string, string> settings = null)
     {
         api = configureApi is null ? root : root.WithWebHostBuilder(configureApi);
-        var configuration = new ConfigurationBuilder()
+        configuration = new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string> { ["Api:BaseAddress"] = "http://localhost/" })
+            .AddInMemoryCollection(settings ?? new Dictionary<string, string>())
             .Build();
 
         var collection = new ServiceCollection();
-        collection.AddSingleton<IConfiguration>(configuration);
-        collection.AddCompatibilityMatrixSite(configuration);
-        collection.AddHttpClient(HttpClientNames.Default).ConfigurePrimaryHttpMessageHandler(() => api.Server.CreateHandler());
+        Join(collection);
         services = collection.BuildServiceProvider();
     }
 
     public T Get<T>() where T : notnull => services.GetRequiredService<T>();
+
+    /// <summary>A bUnit context for rendering the site's components, its services joined the same way and talking to the same API.</summary>
+    public BunitContext Components()
+    {
+        var context = new BunitContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        Join(context.Services);
+        return context;
+    }
 
     /// <summary>Starts what opens a modal, fills the modal's view model as the user would, and waits for the opener to finish.</summary>
     public async Task ThroughModal<TModal>(Func<Task> opener, Func<TModal, Task> fill) where TModal : notnull
@@ -40,6 +51,13 @@ public sealed class Site : IDisposable
         var opening = opener();
         await fill(Get<TModal>());
         await opening;
+    }
+
+    private void Join(IServiceCollection collection)
+    {
+        collection.AddSingleton(configuration);
+        collection.AddCompatibilityMatrixSite(configuration);
+        collection.AddHttpClient(HttpClientNames.Default).ConfigurePrimaryHttpMessageHandler(() => api.Server.CreateHandler());
     }
 
     public void Dispose()
