@@ -1,0 +1,158 @@
+using System.ComponentModel.DataAnnotations;
+using Bunit;
+using Callisto.AspNetCore.Components.Blazor;
+using Callisto.CompatibilityMatrix.Site.Components.Security.User;
+using Callisto.CompatibilityMatrix.Site.Pages.Administration.Security;
+using Callisto.CompatibilityMatrix.Site.Services;
+using Callisto.CompatibilityMatrix.Site.ViewModels.Security.User;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Product = Callisto.CompatibilityMatrix.Shared.Model.Products.Product;
+using User = Callisto.CompatibilityMatrix.Shared.Model.Security.User;
+
+namespace Callisto.CompatibilityMatrix.Tests.Security;
+
+public class UserTests
+{
+    public UserTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
+
+    [Fact]
+    public void AddListRenameAndOpenAUser()
+    {
+        using var site = new Site();
+        using var ctx = site.Components();
+        var modal = ctx.Render<ModalContainer>();
+        var index = ctx.Render<Users>();
+        index.WaitForAssertion(() => Assert.Empty(index.FindAll(".spinner-overlay")));
+
+        index.Find("a[title='Add a new user.']").Click();
+        modal.WaitForElement("input").Change("Ada Lovelace");
+        modal.Find("form").Submit();
+        index.WaitForAssertion(() => Assert.Contains("Ada Lovelace", index.Find("tbody").TextContent));
+
+        index.Find("a[title='Edit this user.']").Click();
+        modal.WaitForAssertion(() => Assert.Equal("Ada Lovelace", modal.Find("input").GetAttribute("value")));
+        modal.Find("input").Change("Ada King");
+        modal.Find("form").Submit();
+        index.WaitForAssertion(() => Assert.Contains("Ada King", index.Find("tbody").TextContent));
+
+        var reloaded = ctx.Render<Users>();
+        reloaded.WaitForAssertion(() => Assert.Contains("Ada King", reloaded.Find("tbody").TextContent));
+        reloaded.Find("tbody tr").Click();
+        reloaded.WaitForAssertion(() => Assert.Contains("Ada King", reloaded.Find("dl").TextContent));
+    }
+
+    [Fact]
+    public async Task GiveAUserRoles()
+    {
+        using var site = new Site();
+        var user = await site.Get<IServiceFactory>().CreateUsersService().Create(new User.CreateModel { Name = "Ada" });
+        using var ctx = site.Components();
+        var modal = ctx.Render<ModalContainer>();
+        var details = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
+
+        details.WaitForElement("a[title=\"Edit this user's roles.\"]").Click();
+        modal.WaitForAssertion(() => Row(modal, "Product Creator"));
+        Row(modal, "Product Creator").QuerySelector("input")!.Change(true);
+        modal.Find("form").Submit();
+        details.WaitForAssertion(() => Assert.Equal("Product Creator", Assert.Single(details.FindAll("table")[0].QuerySelectorAll("tbody tr")).FirstElementChild!.TextContent));
+
+        var reopened = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
+        reopened.WaitForAssertion(() => Assert.Contains("Product Creator", reopened.FindAll("table")[0].TextContent));
+        reopened.Find("a[title=\"Edit this user's roles.\"]").Click();
+        modal.WaitForAssertion(() => Assert.True(Row(modal, "Product Creator").QuerySelector("input")!.HasAttribute("checked")));
+        Assert.False(Row(modal, "Administrator").QuerySelector("input")!.HasAttribute("checked"));
+    }
+
+    [Fact]
+    public async Task GiveAUserProducts()
+    {
+        using var site = new Site();
+        var services = site.Get<IServiceFactory>();
+        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Server", ProductTypeID = 1 });
+        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Client", ProductTypeID = 1 });
+        var user = await services.CreateUsersService().Create(new User.CreateModel { Name = "Ada" });
+        using var ctx = site.Components();
+        var modal = ctx.Render<ModalContainer>();
+        var details = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
+
+        details.WaitForElement("a[title=\"Edit this user's products.\"]").Click();
+        modal.WaitForAssertion(() => Row(modal, "Callisto Server"));
+        Row(modal, "Callisto Server").QuerySelectorAll("input")[1].Change(true);
+        Row(modal, "Callisto Client").QuerySelectorAll("input")[0].Change(true);
+        modal.Find("form").Submit();
+        ShowsProducts(details);
+        ShowsProducts(ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID)));
+
+        static void ShowsProducts(IRenderedComponent<Details> shown) => shown.WaitForAssertion(() =>
+        {
+            var products = shown.FindAll("table")[1];
+            Assert.Contains("Product Administrator", Row(products, "Callisto Server").TextContent);
+            Assert.Contains("Product Reviewer", Row(products, "Callisto Client").TextContent);
+        });
+    }
+
+    [Fact]
+    public void AnAccessDeniedAnswerShowsTheAccessError()
+    {
+        using var site = new Site(configureApi: builder => builder.ConfigureServices(x => x.AddSingleton<IStartupFilter, Forbid>()));
+        using var ctx = site.Components();
+        var index = ctx.Render<Users>();
+
+        index.WaitForAssertion(() => Assert.Contains("You do not have access to this page.", index.Markup));
+        Assert.Empty(index.FindAll("table"));
+    }
+
+    [Fact]
+    public void AnEmptyOrTooLongNameIsRefused()
+    {
+        using var site = new Site();
+        var create = site.Get<CreateViewModel>();
+        var update = site.Get<UpdateViewModel>();
+
+        foreach (var (name, valid) in new[] { ((string)null, false), (new string('x', 201), false), (new string('x', 200), true) })
+        {
+            create.Name = update.Name = name;
+            Assert.Equal(valid, Validator.TryValidateObject(create, new ValidationContext(create), null, validateAllProperties: true));
+            Assert.Equal(valid, Validator.TryValidateObject(update, new ValidationContext(update), null, validateAllProperties: true));
+        }
+    }
+
+    [Fact]
+    public async Task ARefusalIsShownAsAnErrorToast()
+    {
+        using var site = new Site();
+        var toasts = new List<ToastOptions>();
+        site.Get<IToastService>().OnShow += toasts.Add;
+        var index = site.Get<IndexViewModel>();
+        await index.Load();
+
+        await site.ThroughModal<CreateViewModel>(index.Add, async create =>
+        {
+            create.Name = new string('x', 201);
+            await create.Save();
+        });
+
+        var toast = Assert.Single(toasts);
+        Assert.Equal(ToastLevel.Error, toast.ToastLevel);
+        Assert.Contains("200", toast.Message);
+        Assert.Empty(index.Summaries);
+    }
+
+    private static AngleSharp.Dom.IElement Row<T>(IRenderedComponent<T> cut, string name) where T : Microsoft.AspNetCore.Components.IComponent => Row(cut.Find("table"), name);
+
+    private static AngleSharp.Dom.IElement Row(AngleSharp.Dom.IElement table, string name) =>
+        Assert.Single(table.QuerySelectorAll("tbody tr"), x => x.FirstElementChild!.TextContent.Trim() == name);
+
+    private class Forbid : IStartupFilter
+    {
+        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) =>
+            app => app.Run(context =>
+            {
+                context.Response.StatusCode = StatusCodes.Status403Forbidden;
+                return Task.CompletedTask;
+            });
+    }
+}
