@@ -39,6 +39,7 @@ public sealed class Site : IDisposable
     /// <summary>A bUnit context for rendering the site's components, its services joined the same way and talking to the same API.</summary>
     public BunitContext Components()
     {
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         Join(context.Services);

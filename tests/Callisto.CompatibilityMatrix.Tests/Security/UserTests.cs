@@ -16,8 +16,6 @@ namespace Callisto.CompatibilityMatrix.Tests.Security;
 
 public class UserTests
 {
-    public UserTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-
     [Fact]
     public void AddListRenameAndOpenAUser()
     {
