@@ -1,6 +1,6 @@
 using Callisto.CompatibilityMatrix.Site.Services;
 using Configured = Callisto.CompatibilityMatrix.Shared.Model.Config;
-using Products = Callisto.CompatibilityMatrix.Shared.Model.Products;
+using ProductModels = Callisto.CompatibilityMatrix.Shared.Model.Products;
 
 namespace Callisto.CompatibilityMatrix.Tests.Reports;
 
@@ -11,13 +11,13 @@ internal static class Record
     {
         var services = site.Get<IServiceFactory>();
         var type = await services.CreateProductTypesService().Create(new Configured.ProductType.CreateRequest { Name = "Desktop" });
-        var created = await services.CreateProductsService().Create(new Products.Product.CreateModel { Name = product, ProductTypeID = type.ID });
+        var created = await services.CreateProductsService().Create(new ProductModels.Product.CreateModel { Name = product, ProductTypeID = type.ID });
         return (created.ProductID, await AnotherVersion(site, created.ProductID, version, released));
     }
 
     public static async Task<int> AnotherVersion(Site site, int productID, string version, DateTime? released = null) =>
         (await site.Get<IServiceFactory>().CreateProductVersionsService().Create(productID,
-            new Products.ProductVersion.CreateModel { Version = version, Name = version, ReleaseDT = released, IsLifecycleScheduleVisible = true })).ProductVersionID;
+            new ProductModels.ProductVersion.CreateModel { Version = version, Name = version, ReleaseDT = released, IsLifecycleScheduleVisible = true })).ProductVersionID;
 
     /// <summary>The lifecycle policies under their fixed IDs: Full Fixes Support, Long-Term Fixes Support, Frequent Updates, Discontinued.</summary>
     public static async Task LifecyclePolicies(Site site)
@@ -28,5 +28,5 @@ internal static class Record
 
     public static Task LifecyclePolicy(Site site, (int ProductID, int ProductVersionID) version, int lifecyclePolicyID, DateTime? until = null) =>
         site.Get<IServiceFactory>().CreateProductVersionLifecyclePoliciesService().Create(version.ProductID, version.ProductVersionID,
-            new Products.ProductVersionLifecyclePolicy.CreateModel { LifecyclePolicyID = lifecyclePolicyID, SupportEndDT = until });
+            new ProductModels.ProductVersionLifecyclePolicy.CreateModel { LifecyclePolicyID = lifecyclePolicyID, SupportEndDT = until });
 }

@@ -2,7 +2,7 @@ using Bunit;
 using Callisto.CompatibilityMatrix.Site.Services;
 using Callisto.CompatibilityMatrix.Site.ViewModels.Reports;
 using Configured = Callisto.CompatibilityMatrix.Shared.Model.Config;
-using Products = Callisto.CompatibilityMatrix.Shared.Model.Products;
+using ProductModels = Callisto.CompatibilityMatrix.Shared.Model.Products;
 using VersionPage = Callisto.CompatibilityMatrix.Site.Pages.Reports.Version;
 
 namespace Callisto.CompatibilityMatrix.Tests.Reports;
@@ -20,10 +20,10 @@ public class VersionReportTests
         await Record.LifecyclePolicy(site, version, 1, until);
         var dependency = await services.CreateDependenciesService().Create(new Configured.Dependency.CreateRequest { Description = ".NET 10 Runtime" });
         await services.CreateProductVersionDependenciesService().Create(version.ProductID, version.ProductVersionID,
-            new Products.ProductVersionDependency.CreateModel { DependencyID = dependency.ID, Notes = "x64 only" });
+            new ProductModels.ProductVersionDependency.CreateModel { DependencyID = dependency.ID, Notes = "x64 only" });
         var license = await services.CreateLicensesService().Create(new Configured.License.CreateRequest { Name = "Concurrent Seats" });
         await services.CreateProductVersionLicensesService().Create(version.ProductID, version.ProductVersionID,
-            new Products.ProductVersionLicense.CreateModel { LicenseID = license.ID });
+            new ProductModels.ProductVersionLicense.CreateModel { LicenseID = license.ID });
 
         using var ctx = site.Components();
         var cut = ctx.Render<VersionPage>(p => p.Add(x => x.ProductID, version.ProductID).Add(x => x.ProductVersionID, version.ProductVersionID));
@@ -44,7 +44,7 @@ public class VersionReportTests
     {
         using var site = new Site();
         var report = site.Get<VersionViewModel>();
-        Products.ProductVersionLifecyclePolicy.DetailsModel Policy(string name, DateTime? until) =>
+        ProductModels.ProductVersionLifecyclePolicy.DetailsModel Policy(string name, DateTime? until) =>
             new() { SupportEndDT = until, LifecyclePolicy = new Configured.LifecyclePolicy.SummaryModel { Name = name } };
         var longTerm = Policy("Long-Term Fixes Support", new DateTime(2028, 6, 30));
         var discontinued = Policy("Discontinued", new DateTime(2025, 1, 15));
