@@ -62,7 +62,7 @@ public class ProductVersionDependencyAndEnterprisePartTests
         cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".modal option").Count));
         cut.Find(".modal form").Submit();
         cut.WaitForAssertion(() => Assert.Equal("Dependency 0 does not exist.", cut.Find(".toast-visible p").TextContent));
-        Assert.Empty(cut.FindAll(".modal"));
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".modal")));
         Assert.Empty(cut.FindAll("tbody tr.interactive"));
 
         cut.Find("a[title^='Add']").Click();
