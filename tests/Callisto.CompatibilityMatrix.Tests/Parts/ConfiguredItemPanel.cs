@@ -1,0 +1,81 @@
+using Bunit;
+using Callisto.AspNetCore.Components.Blazor;
+using Callisto.CompatibilityMatrix.Site.Services;
+using Microsoft.AspNetCore.Components;
+using MudBlazor;
+using Page = Bunit.IRenderedComponent<Bunit.Rendering.ContainerFragment>;
+
+namespace Callisto.CompatibilityMatrix.Tests.Parts;
+
+/// <summary>A version's panel of parts that point at configured items, shown beside the modals and toasts as the layout shows them.</summary>
+internal static class ConfiguredItemPanel
+{
+    public const string Notes = "Tested together";
+
+    public static async Task<Page> Render<TIndex>(Site site, BunitContext ctx) where TIndex : IComponent
+    {
+        // The in-process API can take longer than bUnit's default second to answer on a busy machine.
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
+        var services = site.Get<IServiceFactory>();
+        var product = await services.CreateProductsService().Create(new() { Name = "Callisto", ProductTypeID = 1 });
+        var version = await services.CreateProductVersionsService().Create(product.ProductID, new() { Version = "1.0", Name = "First" });
+
+        return ctx.Render(b =>
+        {
+            b.OpenComponent<MudPopoverProvider>(0);
+            b.CloseComponent();
+            b.OpenComponent<ModalContainer>(1);
+            b.CloseComponent();
+            b.OpenComponent<ToastContainer>(2);
+            b.CloseComponent();
+            b.OpenComponent<TIndex>(3);
+            b.AddAttribute(4, "ProductID", product.ProductID);
+            b.AddAttribute(5, "ProductVersionID", version.ProductVersionID);
+            b.CloseComponent();
+        });
+    }
+
+    /// <summary>Picks the configured item named <paramref name="text"/> in the open form.</summary>
+    public static void Choose(this Page page, string text)
+    {
+        page.WaitForAssertion(() => Assert.Contains(page.FindAll("option"), x => x.TextContent == text));
+        page.Find("select").Change(page.FindAll("option").First(x => x.TextContent == text).GetAttribute("value"));
+    }
+
+    public static string Listed(this Page page) =>
+        string.Join(", ", page.FindAll("tr.interactive td:nth-child(2)").Select(x => x.TextContent));
+
+    /// <summary>
+    /// Configures <paramref name="first"/> and <paramref name="second"/> with <paramref name="configure"/>, adds a part pointing at
+    /// <paramref name="first"/> with <paramref name="fill"/> (notes by default), sees it listed and opened with <paramref name="shown"/>,
+    /// changes it to <paramref name="second"/>, then deletes it.
+    /// </summary>
+    public static async Task AddListEditDelete<TIndex>(Func<IServiceFactory, string, Task> configure, string first, string second,
+        Func<Page, Task> fill = null, string shown = Notes) where TIndex : IComponent
+    {
+        using var site = new Site();
+        await configure(site.Get<IServiceFactory>(), first);
+        await configure(site.Get<IServiceFactory>(), second);
+        await using var ctx = site.Components();
+        var page = await Render<TIndex>(site, ctx);
+
+        page.Find("a[title^='Add']").Click();
+        page.Choose(first);
+        await (fill ?? (x => x.Find("textarea").ChangeAsync(new() { Value = Notes })))(page);
+        page.Find("form").Submit();
+        page.WaitForAssertion(() => Assert.Equal(first, page.Listed()));
+
+        page.Find("tr.interactive").Click();
+        page.WaitForAssertion(() => Assert.Contains(shown, page.Find("tr.child-content").TextContent));
+
+        page.Find("a[title^='Edit']").Click();
+        page.WaitForAssertion(() => Assert.Equal(first, page.Find("select option:checked").TextContent));
+        page.Choose(second);
+        page.Find("form").Submit();
+        page.WaitForAssertion(() => Assert.Equal(second, page.Listed()));
+
+        page.Find("a[title^='Delete']").Click();
+        page.WaitForElement(".modal-footer button").Click();
+        page.WaitForAssertion(() => Assert.Empty(page.Listed()));
+    }
+}

@@ -1,0 +1,62 @@
+using Bunit;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.Extensions.DependencyInjection;
+using Callisto.CompatibilityMatrix.Site.Services;
+using Network = Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionNetwork;
+using Virtualization = Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionVirtualization;
+
+namespace Callisto.CompatibilityMatrix.Tests.Parts;
+
+public class ProductVersionNetworkAndVirtualizationTests
+{
+    [Fact]
+    public Task AddListEditAndDeleteANetwork() => ConfiguredItemPanel.AddListEditDelete<Network.Index>(
+        (services, name) => services.CreateNetworksService().Create(new() { Protocol = name }), "TCP/IP", "IPX");
+
+    [Fact]
+    public Task AddListEditAndDeleteAVirtualization() => ConfiguredItemPanel.AddListEditDelete<Virtualization.Index>(
+        (services, name) => services.CreateVirtualizationsService().Create(new() { Product = name }), "VMware ESXi", "Hyper-V");
+
+    [Fact]
+    public async Task AnEditOrDeleteTheApiRefusesIsShownAsAnErrorAndTheListKept()
+    {
+        using var site = new Site(configureApi: x => x.ConfigureServices(s => s.AddSingleton<IStartupFilter, RefuseChanges>()));
+        await site.Get<IServiceFactory>().CreateVirtualizationsService().Create(new() { Product = "VMware ESXi" });
+        await using var ctx = site.Components();
+        var page = await ConfiguredItemPanel.Render<Virtualization.Index>(site, ctx);
+        page.Find("a[title^='Add']").Click();
+        page.Choose("VMware ESXi");
+        page.Find("form").Submit();
+        page.WaitForAssertion(() => Assert.Equal("VMware ESXi", page.Listed()));
+
+        page.Find("a[title^='Edit']").Click();
+        page.WaitForAssertion(() => Assert.Equal("VMware ESXi", page.Find("select option:checked").TextContent));
+        page.Find("form").Submit();
+        page.WaitForAssertion(() =>
+        {
+            Assert.Contains("You do not have access to this resource.", page.Find(".toast-body").TextContent);
+            Assert.Empty(page.FindAll(".modal"));
+        });
+
+        page.Find("a[title^='Delete']").Click();
+        page.WaitForElement(".modal-footer button").Click();
+        page.WaitForAssertion(() => Assert.Contains("An error occurred during the delete.", page.Find(".toast-body").TextContent));
+        Assert.Equal("VMware ESXi", page.Listed());
+    }
+
+    private class RefuseChanges : IStartupFilter
+    {
+        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
+        {
+            app.Use((context, following) =>
+            {
+                if (context.Request.Method is not ("PUT" or "DELETE"))
+                    return following();
+                context.Response.StatusCode = 403;
+                return Task.CompletedTask;
+            });
+            next(app);
+        };
+    }
+}
