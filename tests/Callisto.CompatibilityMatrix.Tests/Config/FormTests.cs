@@ -13,8 +13,6 @@ namespace Callisto.CompatibilityMatrix.Tests.Config;
 
 public class FormTests
 {
-    static FormTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-
     [Fact]
     public void EachPanelsNameIsRequiredAndAtMost200Characters()
     {

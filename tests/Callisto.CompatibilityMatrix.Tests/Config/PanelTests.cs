@@ -8,8 +8,6 @@ namespace Callisto.CompatibilityMatrix.Tests.Config;
 /// <summary>Each general configuration panel as the page shows it: add an item, rename it, open its details, list it again.</summary>
 public class PanelTests
 {
-    static PanelTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-
     [Fact] public Task ApplicationPublishingProducts() => AddRenameAndOpen<Panels.ApplicationPublishingProduct.Index>("Citrix", "Citrix Virtual Apps");
     [Fact] public Task Dbmses() => AddRenameAndOpen<Panels.Dbms.Index>("SQL Server 2019", "SQL Server 2022");
     [Fact] public Task IntegratedProducts() => AddRenameAndOpen<Panels.IntegratedProduct.Index>("Outlook", "Outlook 365");

@@ -11,8 +11,6 @@ namespace Callisto.CompatibilityMatrix.Tests.Config;
 
 public class ToolGroupTests
 {
-    static ToolGroupTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-
     [Fact]
     public async Task MakeAProductAToolGroupAndChooseItsProducts()
     {

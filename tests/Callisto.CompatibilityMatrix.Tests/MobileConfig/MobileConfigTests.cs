@@ -44,21 +44,21 @@ public class MobileConfigTests
         var panel = ctx.Render<TPanel>();
         panel.WaitForAssertion(() => Assert.Empty(panel.FindAll(".spinner-border")), Patience);
 
-        panel.Find("a[title^='Add']").Click();
+        panel.Click("a[title^='Add']");
         modal.WaitForAssertion(() => modal.Find("input"), Patience);
-        modal.FindAll("input")[0].Change(name);
+        modal.On(() => modal.FindAll("input")[0].Change(name));
         if (url is not null)
-            modal.FindAll("input")[1].Change(url);
-        modal.Find("form").Submit();
+            modal.On(() => modal.FindAll("input")[1].Change(url));
+        modal.Submit("form");
         panel.WaitForAssertion(() => Assert.Equal(name, panel.Find("tr.interactive td:nth-child(2)").TextContent), Patience);
 
-        panel.Find("a[title^='Edit']").Click();
+        panel.Click("a[title^='Edit']");
         modal.WaitForAssertion(() => Assert.Equal(name, modal.Find("input").GetAttribute("value")), Patience);
-        modal.Find("input").Change(rename);
-        modal.Find("form").Submit();
+        modal.Change("input", rename);
+        modal.Submit("form");
         panel.WaitForAssertion(() => Assert.Equal(rename, panel.Find("tr.interactive td:nth-child(2)").TextContent), Patience);
 
-        panel.Find("tr.interactive").Click();
+        panel.Click("tr.interactive");
         panel.WaitForAssertion(() => Assert.Equal(rename, panel.Find("tr.child-content dd").TextContent), Patience);
         if (url is not null)
             Assert.Equal(url, panel.Find("tr.child-content dd a").GetAttribute("href"));
@@ -95,10 +95,10 @@ public class MobileConfigTests
         var panel = ctx.Render<Panels.MobileNetwork.Index>();
         panel.WaitForAssertion(() => Assert.Empty(panel.FindAll(".spinner-border")), Patience);
 
-        panel.Find("a[title^='Add']").Click();
+        panel.Click("a[title^='Add']");
         modal.WaitForAssertion(() => modal.Find("input"), Patience);
-        modal.Find("input").Change("4G");
-        modal.Find("form").Submit();
+        modal.Change("input", "4G");
+        modal.Submit("form");
 
         toasts.WaitForAssertion(() => Assert.Contains("You do not have access to this resource.", toasts.Find(".toast.bg-danger").TextContent), Patience);
         modal.WaitForAssertion(() => Assert.Empty(modal.FindAll("input")), Patience);

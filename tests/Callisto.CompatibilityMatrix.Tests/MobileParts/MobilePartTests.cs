@@ -61,10 +61,10 @@ public class MobilePartTests
         else
         {
             Assert.Equal(name, modal.WaitForElement($"option[value='{id}']", Patience).TextContent);
-            modal.Find("select").Change(id.ToString());
+            modal.Change("select", id.ToString());
         }
-        modal.Find("textarea").Change(id is null ? name : "Supported");
-        modal.Find("form").Submit();
+        modal.Change("textarea", id is null ? name : "Supported");
+        modal.Submit("form");
 
         await Click(cut, "tr.interactive", name);
         cut.WaitForAssertion(() => Assert.Contains(id is null ? "Yes" : "Supported", cut.Find("tr.child-content").TextContent), Patience);
@@ -75,8 +75,8 @@ public class MobilePartTests
             Assert.Equal(id is null ? name : "Supported", modal.Find("textarea").GetAttribute("value"));
             Assert.Equal(id is null ? 0 : 1, modal.FindAll($"option[value='{id}']").Count);
         }, Patience);
-        modal.Find("textarea").Change("Changed");
-        modal.Find("form").Submit();
+        modal.Change("textarea", "Changed");
+        modal.Submit("form");
 
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("tr.child-content")), Patience);
         await Click(cut, "tr.interactive", id is null ? "Changed" : name);

@@ -14,8 +14,6 @@ internal static class ConfiguredItemPanel
 
     public static async Task<Page> Render<TIndex>(Site site, BunitContext ctx) where TIndex : IComponent
     {
-        // The in-process API can take longer than bUnit's default second to answer on a busy machine.
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         var services = site.Get<IServiceFactory>();
         var product = await services.CreateProductsService().Create(new() { Name = "Callisto", ProductTypeID = 1 });
         var version = await services.CreateProductVersionsService().Create(product.ProductID, new() { Version = "1.0", Name = "First" });
@@ -39,7 +37,7 @@ internal static class ConfiguredItemPanel
     public static void Choose(this Page page, string text)
     {
         page.WaitForAssertion(() => Assert.Contains(page.FindAll("option"), x => x.TextContent == text));
-        page.Find("select").Change(page.FindAll("option").First(x => x.TextContent == text).GetAttribute("value"));
+        page.Change("select", page.FindAll("option").First(x => x.TextContent == text).GetAttribute("value"));
     }
 
     public static string Listed(this Page page) =>
@@ -59,23 +57,24 @@ internal static class ConfiguredItemPanel
         await using var ctx = site.Components();
         var page = await Render<TIndex>(site, ctx);
 
-        page.Find("a[title^='Add']").Click();
+        page.Click("a[title^='Add']");
         page.Choose(first);
         await (fill ?? (x => x.Find("textarea").ChangeAsync(new() { Value = Notes })))(page);
-        page.Find("form").Submit();
+        page.Submit("form");
         page.WaitForAssertion(() => Assert.Equal(first, page.Listed()));
 
-        page.Find("tr.interactive").Click();
+        page.Click("tr.interactive");
         page.WaitForAssertion(() => Assert.Contains(shown, page.Find("tr.child-content").TextContent));
 
-        page.Find("a[title^='Edit']").Click();
+        page.Click("a[title^='Edit']");
         page.WaitForAssertion(() => Assert.Equal(first, page.Find("select option:checked").TextContent));
         page.Choose(second);
-        page.Find("form").Submit();
+        page.Submit("form");
         page.WaitForAssertion(() => Assert.Equal(second, page.Listed()));
 
-        page.Find("a[title^='Delete']").Click();
-        page.WaitForElement(".modal-footer button").Click();
+        page.Click("a[title^='Delete']");
+        page.WaitForElement(".modal-footer button");
+        page.Click(".modal-footer button");
         page.WaitForAssertion(() => Assert.Empty(page.Listed()));
     }
 }

@@ -58,20 +58,21 @@ public class ProductVersionDependencyAndEnterprisePartTests
         using var ctx = site.Components();
         var cut = Render<Components.ProductVersionDependency.Index>(ctx, productID, productVersionID);
 
-        cut.Find("a[title^='Add']").Click();
+        cut.Click("a[title^='Add']");
         cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".modal option").Count));
-        cut.Find(".modal form").Submit();
+        cut.Submit(".modal form");
         cut.WaitForAssertion(() => Assert.Equal("Dependency 0 does not exist.", cut.Find(".toast-visible p").TextContent));
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".modal")));
         Assert.Empty(cut.FindAll("tbody tr.interactive"));
 
-        cut.Find("a[title^='Add']").Click();
+        cut.Click("a[title^='Add']");
         cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".modal option").Count));
-        cut.Find(".modal select").Change(cut.FindAll(".modal option")[1].GetAttribute("value"));
-        cut.Find(".modal form").Submit();
+        cut.Change(".modal select", cut.FindAll(".modal option")[1].GetAttribute("value"));
+        cut.Submit(".modal form");
         cut.WaitForAssertion(() => Assert.Single(cut.FindAll("tbody tr.interactive")));
-        cut.Find("a[title^='Delete']").Click();
-        cut.WaitForElement(".modal .btn-danger").Click();
+        cut.Click("a[title^='Delete']");
+        cut.WaitForElement(".modal .btn-danger");
+        cut.Click(".modal .btn-danger");
         cut.WaitForAssertion(() => Assert.Equal("An error occurred during the delete.", cut.Find(".toast-visible p").TextContent));
         Assert.Contains(".NET Framework 4.8", cut.Find("tbody tr.interactive").TextContent);
     }
@@ -86,25 +87,26 @@ public class ProductVersionDependencyAndEnterprisePartTests
         using var ctx = site.Components();
         var cut = Render<TIndex>(ctx, productID, productVersionID);
 
-        cut.Find("a[title^='Add']").Click();
+        cut.Click("a[title^='Add']");
         cut.WaitForAssertion(() => Assert.Equal(3, cut.FindAll(".modal option").Count));
-        cut.Find(".modal select").Change(firstID.ToString());
-        cut.Find(".modal textarea").Change("Only the 64-bit edition.");
-        cut.Find(".modal form").Submit();
+        cut.Change(".modal select", firstID.ToString());
+        cut.Change(".modal textarea", "Only the 64-bit edition.");
+        cut.Submit(".modal form");
         cut.WaitForAssertion(() => Assert.Equal(first, cut.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        cut.Find("tbody tr.interactive").Click();
+        cut.Click("tbody tr.interactive");
         cut.WaitForAssertion(() => Assert.Contains("Only the 64-bit edition.", cut.Find("tr.child-content").TextContent));
         Assert.Contains(first, cut.Find("tr.child-content").TextContent);
 
-        cut.Find("a[title^='Edit']").Click();
+        cut.Click("a[title^='Edit']");
         cut.WaitForAssertion(() => Assert.Equal(firstID.ToString(), cut.Find(".modal select").GetAttribute("value")));
-        cut.Find(".modal select").Change(secondID.ToString());
-        cut.Find(".modal form").Submit();
+        cut.Change(".modal select", secondID.ToString());
+        cut.Submit(".modal form");
         cut.WaitForAssertion(() => Assert.Equal(second, cut.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        cut.Find("a[title^='Delete']").Click();
-        cut.WaitForElement(".modal .btn-danger").Click();
+        cut.Click("a[title^='Delete']");
+        cut.WaitForElement(".modal .btn-danger");
+        cut.Click(".modal .btn-danger");
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("tbody tr.interactive")));
     }
 

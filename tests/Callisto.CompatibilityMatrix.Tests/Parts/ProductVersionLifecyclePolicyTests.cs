@@ -28,7 +28,7 @@ public class ProductVersionLifecyclePolicyTests
             await site.Get<IServiceFactory>().CreateLifecyclePoliciesService().Create(new() { Name = name });
         await using var ctx = site.Components();
         var page = await ConfiguredItemPanel.Render<LifecyclePolicy.Index>(site, ctx);
-        page.Find("a[title^='Add']").Click();
+        page.Click("a[title^='Add']");
 
         page.Choose("Frequent Updates");
         page.WaitForAssertion(() => Assert.Contains("all other lifecycle policies will be removed", page.Find(".alert").TextContent));
@@ -39,7 +39,7 @@ public class ProductVersionLifecyclePolicyTests
         Assert.Contains("Until Product End-of-Life", page.Find(".modal-body").TextContent);
 
         page.Choose("Fixed");
-        page.Find("form").Submit();
+        page.Submit("form");
         page.WaitForAssertion(() => Assert.Contains("The Support End Date field is required.", page.Find(".validation-errors").TextContent));
         Assert.Empty(page.Listed());
     }

@@ -25,22 +25,23 @@ public class ProductVersionNetworkAndVirtualizationTests
         await site.Get<IServiceFactory>().CreateVirtualizationsService().Create(new() { Product = "VMware ESXi" });
         await using var ctx = site.Components();
         var page = await ConfiguredItemPanel.Render<Virtualization.Index>(site, ctx);
-        page.Find("a[title^='Add']").Click();
+        page.Click("a[title^='Add']");
         page.Choose("VMware ESXi");
-        page.Find("form").Submit();
+        page.Submit("form");
         page.WaitForAssertion(() => Assert.Equal("VMware ESXi", page.Listed()));
 
-        page.Find("a[title^='Edit']").Click();
+        page.Click("a[title^='Edit']");
         page.WaitForAssertion(() => Assert.Equal("VMware ESXi", page.Find("select option:checked").TextContent));
-        page.Find("form").Submit();
+        page.Submit("form");
         page.WaitForAssertion(() =>
         {
             Assert.Contains("You do not have access to this resource.", page.Find(".toast-body").TextContent);
             Assert.Empty(page.FindAll(".modal"));
         });
 
-        page.Find("a[title^='Delete']").Click();
-        page.WaitForElement(".modal-footer button").Click();
+        page.Click("a[title^='Delete']");
+        page.WaitForElement(".modal-footer button");
+        page.Click(".modal-footer button");
         page.WaitForAssertion(() => Assert.Contains("An error occurred during the delete.", page.Find(".toast-body").TextContent));
         Assert.Equal("VMware ESXi", page.Listed());
     }

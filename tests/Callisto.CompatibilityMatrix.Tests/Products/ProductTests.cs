@@ -27,20 +27,20 @@ public class ProductTests
         var modals = ctx.Modals();
         var list = ctx.Render<ProductsPage>();
 
-        list.Find("a[title='Add a new product.']").Click();
+        list.Click("a[title='Add a new product.']");
         modals.WaitForAssertion(() => Assert.Contains("Enterprise", modals.Find("select").TextContent));
-        modals.Find("input.form-control").Change("Acme Suite");
-        modals.Find("select").Change(type.ID.ToString());
-        modals.Find("form").Submit();
+        modals.Change("input.form-control", "Acme Suite");
+        modals.Change("select", type.ID.ToString());
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("Acme Suite", list.Find("tbody td:nth-child(2)").TextContent));
 
-        list.Find("a[title='Edit this product.']").Click();
+        list.Click("a[title='Edit this product.']");
         modals.WaitForAssertion(() => Assert.Equal("Acme Suite", modals.Find("input.form-control").GetAttribute("value")));
-        modals.Find("input.form-control").Change("Acme Platform");
-        modals.Find("form").Submit();
+        modals.Change("input.form-control", "Acme Platform");
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("Acme Platform", list.Find("tbody td:nth-child(2)").TextContent));
 
-        list.Find("tbody tr.interactive").Click();
+        list.Click("tbody tr.interactive");
         list.WaitForAssertion(() => Assert.Equal(["1", "Acme Platform", "Enterprise", "No"], list.FindAll("tr.child-content dd").Take(4).Select(x => x.TextContent)));
     }
 
@@ -54,21 +54,21 @@ public class ProductTests
         var product = ctx.Render<ProductPage>(p => p.Add(x => x.ProductID, productID));
 
         product.WaitForAssertion(() => Assert.Equal("Acme Suite", product.FindAll("dd")[1].TextContent));
-        product.Find("a[title='Add a new version to this product.']").Click();
+        product.Click("a[title='Add a new version to this product.']");
         modals.WaitForElement("form");
-        modals.FindAll("input.form-control")[0].Change("Spring release");
-        modals.FindAll("input.form-control")[1].Change("2.1");
-        modals.FindAll("input[type=radio]")[2].Change("Everyone");
-        modals.Find("form").Submit();
+        modals.On(() => modals.FindAll("input.form-control")[0].Change("Spring release"));
+        modals.On(() => modals.FindAll("input.form-control")[1].Change("2.1"));
+        modals.On(() => modals.FindAll("input[type=radio]")[2].Change("Everyone"));
+        modals.Submit("form");
         product.WaitForAssertion(() => Assert.Equal(["2.1", "Spring release"], product.FindAll("tbody tr.interactive td").Skip(1).Take(2).Select(x => x.TextContent)));
 
-        product.Find("a[title='Edit this version.']").Click();
+        product.Click("a[title='Edit this version.']");
         modals.WaitForAssertion(() => Assert.Equal("Spring release", modals.Find("input.form-control").GetAttribute("value")));
-        modals.Find("input.form-control").Change("Autumn release");
-        modals.Find("form").Submit();
+        modals.Change("input.form-control", "Autumn release");
+        modals.Submit("form");
         product.WaitForAssertion(() => Assert.Equal("Autumn release", product.Find("tbody tr.interactive td:nth-child(3)").TextContent));
 
-        product.Find("a[title='Clone this version.']").Click();
+        product.Click("a[title='Clone this version.']");
         product.WaitForAssertion(() => Assert.Equal(["2.1", "2.1"], product.FindAll("tbody tr.interactive td:nth-child(2)").Select(x => x.TextContent)));
 
         var versionID = (await site.Get<IServiceFactory>().CreateProductVersionsService().List(productID)).First().ProductVersionID;

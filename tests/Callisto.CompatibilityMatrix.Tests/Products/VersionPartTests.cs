@@ -19,20 +19,20 @@ public class VersionPartTests
         var modals = ctx.Modals();
         var list = ctx.Render<Revisions>(p => p.Add(x => x.ProductID, productID).Add(x => x.ProductVersionID, versionID));
 
-        list.Find("a[title='Add a new revision.']").Click();
+        list.Click("a[title='Add a new revision.']");
         modals.WaitForElement("form");
-        modals.Find("input.form-control").Change("Ann");
-        modals.Find("textarea").Change("First cut");
-        modals.Find("form").Submit();
+        modals.Change("input.form-control", "Ann");
+        modals.Change("textarea", "First cut");
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("First cut", list.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        list.Find("a[title='Edit this revision.']").Click();
+        list.Click("a[title='Edit this revision.']");
         modals.WaitForAssertion(() => Assert.Equal("Ann", modals.Find("input.form-control").GetAttribute("value")));
-        modals.Find("textarea").Change("Second cut");
-        modals.Find("form").Submit();
+        modals.Change("textarea", "Second cut");
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("Second cut", list.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        list.Find("tbody tr.interactive").Click();
+        list.Click("tbody tr.interactive");
         list.WaitForAssertion(() => Assert.Equal([DateTime.Now.ToString("dd/MMM/yyyy"), "Ann", "No", "Second cut"],
             list.FindAll("tr.child-content dd, tr.child-content p").Select(x => x.TextContent)));
     }
@@ -46,20 +46,20 @@ public class VersionPartTests
         var modals = ctx.Modals();
         var list = ctx.Render<Notes>(p => p.Add(x => x.ProductID, productID).Add(x => x.ProductVersionID, versionID));
 
-        list.Find("a[title='Add a new note.']").Click();
+        list.Click("a[title='Add a new note.']");
         modals.WaitForElement("form");
-        modals.Find("textarea").Change("Needs the 2.0 client");
-        modals.Find("input.form-control").Change("3");
-        modals.Find("form").Submit();
+        modals.Change("textarea", "Needs the 2.0 client");
+        modals.Change("input.form-control", "3");
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("Needs the 2.0 client", list.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        list.Find("a[title='Edit this note.']").Click();
+        list.Click("a[title='Edit this note.']");
         modals.WaitForAssertion(() => Assert.Equal("3", modals.Find("input.form-control").GetAttribute("value")));
-        modals.Find("textarea").Change("Needs the 3.0 client");
-        modals.Find("form").Submit();
+        modals.Change("textarea", "Needs the 3.0 client");
+        modals.Submit("form");
         list.WaitForAssertion(() => Assert.Equal("Needs the 3.0 client", list.Find("tbody tr.interactive td:nth-child(2)").TextContent));
 
-        list.Find("tbody tr.interactive").Click();
+        list.Click("tbody tr.interactive");
         list.WaitForAssertion(() => Assert.Equal(["3", "Needs the 3.0 client"], list.FindAll("tr.child-content dd, tr.child-content p").Select(x => x.TextContent)));
     }
 
@@ -77,16 +77,16 @@ public class VersionPartTests
         var version = ctx.Render<VersionPage>(p => p.Add(x => x.ProductID, groupID).Add(x => x.ProductVersionID, groupVersionID));
 
         version.WaitForAssertion(() => Assert.Contains("Tools", version.FindAll(".panel-header").Select(x => x.TextContent)));
-        version.FindAll(".panel-header").Single(x => x.TextContent == "Tools").Click();
+        version.On(() => version.FindAll(".panel-header").Single(x => x.TextContent == "Tools").Click());
         version.WaitForAssertion(() => Assert.Equal("Wrench", version.Find(".panel-content tbody td:nth-child(2)").TextContent));
-        version.Find(".panel-content a[title=\"Edit this tool's versions.\"]").Click();
+        version.Click(".panel-content a[title=\"Edit this tool's versions.\"]");
         modals.WaitForAssertion(() => Assert.Equal(["1.0", "2.0"], modals.FindAll("tbody td:first-child").Select(x => x.TextContent)));
-        modals.FindAll("input[type=checkbox]")[1].Change(true);
-        modals.Find("form").Submit();
+        modals.On(() => modals.FindAll("input[type=checkbox]")[1].Change(true));
+        modals.Submit("form");
         modals.WaitForAssertion(() => Assert.Empty(modals.FindAll("form")));
 
         var tools = ctx.Render<Tools>(p => p.Add(x => x.ProductID, groupID).Add(x => x.ProductVersionID, groupVersionID));
-        tools.WaitForAssertion(() => tools.Find("tbody tr.interactive").Click());
+        tools.WaitForAssertion(() => tools.Click("tbody tr.interactive"));
         tools.WaitForAssertion(() => Assert.Equal(["2.0"], tools.FindAll("li").Select(x => x.TextContent)));
     }
 }

@@ -32,9 +32,9 @@ public class DependenciesTests
         ctx.AddAuthorization();
         var cut = ctx.Render<Dependencies>();
 
-        cut.Find("select").Change("EnterpriseDatabaseServerDbms");
+        cut.Change("select", "EnterpriseDatabaseServerDbms");
         cut.WaitForAssertion(() => Assert.Contains("Oracle 19c", cut.FindAll("select")[1].TextContent));
-        cut.FindAll("select")[1].Change(dbms.ID.ToString());
+        cut.On(() => cut.FindAll("select")[1].Change(dbms.ID.ToString()));
 
         cut.WaitForAssertion(() => Assert.Contains("CU12 or later", cut.Markup));
         Assert.Equal("Callisto Desktop", cut.FindAll("h3")[1].TextContent);

@@ -31,7 +31,7 @@ public class LifecyclePoliciesTests
         var products = select.FindComponents<MudSelectItem<SelectOption<int>>>().Select(x => x.Instance.Value).ToList();
         Assert.Equal(3, products.Count);
         await cut.InvokeAsync(() => select.Instance.SelectedValuesChanged.InvokeAsync(products.Where(x => x.Text != "Callisto Mobile").ToHashSet()));
-        cut.Find("button[aria-label='search']").Click();
+        cut.Click("button[aria-label='search']");
 
         cut.WaitForAssertion(() => Assert.Contains("Frequent Updates", cut.Markup));
         Assert.Equal(new[] { "Callisto Desktop", "Callisto Server" }, cut.FindAll(".mud-table-cell-custom-group h6").Select(x => x.TextContent.Trim()));
@@ -40,7 +40,7 @@ public class LifecyclePoliciesTests
         Assert.DoesNotContain("9.9", cut.Markup);
         Assert.EndsWith($"productIDs={desktop.ProductID},{server.ProductID}", ctx.Services.GetRequiredService<NavigationManager>().Uri);
 
-        cut.Find("button[aria-label='export csv']").Click();
+        cut.Click("button[aria-label='export csv']");
         cut.WaitForState(() => ctx.JSInterop.Invocations["saveAsFile"].Any());
         var export = ctx.JSInterop.Invocations["saveAsFile"].Single();
         var lines = Encoding.UTF8.GetString(Convert.FromBase64String((string)export.Arguments[1]!)).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);

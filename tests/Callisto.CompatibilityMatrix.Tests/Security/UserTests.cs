@@ -25,20 +25,20 @@ public class UserTests
         var index = ctx.Render<Users>();
         index.WaitForAssertion(() => Assert.Empty(index.FindAll(".spinner-overlay")));
 
-        index.Find("a[title='Add a new user.']").Click();
+        index.Click("a[title='Add a new user.']");
         modal.WaitForElement("input").Change("Ada Lovelace");
-        modal.Find("form").Submit();
+        modal.Submit("form");
         index.WaitForAssertion(() => Assert.Contains("Ada Lovelace", index.Find("tbody").TextContent));
 
-        index.Find("a[title='Edit this user.']").Click();
+        index.Click("a[title='Edit this user.']");
         modal.WaitForAssertion(() => Assert.Equal("Ada Lovelace", modal.Find("input").GetAttribute("value")));
-        modal.Find("input").Change("Ada King");
-        modal.Find("form").Submit();
+        modal.Change("input", "Ada King");
+        modal.Submit("form");
         index.WaitForAssertion(() => Assert.Contains("Ada King", index.Find("tbody").TextContent));
 
         var reloaded = ctx.Render<Users>();
         reloaded.WaitForAssertion(() => Assert.Contains("Ada King", reloaded.Find("tbody").TextContent));
-        reloaded.Find("tbody tr").Click();
+        reloaded.Click("tbody tr");
         reloaded.WaitForAssertion(() => Assert.Contains("Ada King", reloaded.Find("dl").TextContent));
     }
 
@@ -54,12 +54,12 @@ public class UserTests
         details.WaitForElement("a[title=\"Edit this user's roles.\"]").Click();
         modal.WaitForAssertion(() => Row(modal, "Product Creator"));
         Row(modal, "Product Creator").QuerySelector("input")!.Change(true);
-        modal.Find("form").Submit();
+        modal.Submit("form");
         details.WaitForAssertion(() => Assert.Equal("Product Creator", Assert.Single(details.FindAll("table")[0].QuerySelectorAll("tbody tr")).FirstElementChild!.TextContent));
 
         var reopened = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
         reopened.WaitForAssertion(() => Assert.Contains("Product Creator", reopened.FindAll("table")[0].TextContent));
-        reopened.Find("a[title=\"Edit this user's roles.\"]").Click();
+        reopened.Click("a[title=\"Edit this user's roles.\"]");
         modal.WaitForAssertion(() => Assert.True(Row(modal, "Product Creator").QuerySelector("input")!.HasAttribute("checked")));
         Assert.False(Row(modal, "Administrator").QuerySelector("input")!.HasAttribute("checked"));
     }
@@ -80,7 +80,7 @@ public class UserTests
         modal.WaitForAssertion(() => Row(modal, "Callisto Server"));
         Row(modal, "Callisto Server").QuerySelectorAll("input")[1].Change(true);
         Row(modal, "Callisto Client").QuerySelectorAll("input")[0].Change(true);
-        modal.Find("form").Submit();
+        modal.Submit("form");
         ShowsProducts(details);
         ShowsProducts(ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID)));
 
