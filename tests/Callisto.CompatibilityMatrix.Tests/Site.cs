@@ -1,6 +1,8 @@
 using Bunit;
 using Callisto.CompatibilityMatrix.Site.Services.Api;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -34,6 +36,10 @@ public sealed class Site : IDisposable
         services = collection.BuildServiceProvider();
     }
 
+    /// <summary>A site whose API answers 403 to the requests that <paramref name="refuses"/> picks.</summary>
+    public static Site Refusing(Func<HttpRequest, bool> refuses) =>
+        new(configureApi: builder => builder.ConfigureServices(services => services.AddSingleton<IStartupFilter>(new Refusal(refuses))));
+
     public T Get<T>() where T : notnull => services.GetRequiredService<T>();
 
     /// <summary>A bUnit context for rendering the site's components, its services joined the same way and talking to the same API.</summary>
@@ -59,6 +65,21 @@ public sealed class Site : IDisposable
         collection.AddSingleton(configuration);
         collection.AddCompatibilityMatrixSite(configuration);
         collection.AddHttpClient(HttpClientNames.Default).ConfigurePrimaryHttpMessageHandler(() => api.Server.CreateHandler());
+    }
+
+    private sealed class Refusal(Func<HttpRequest, bool> refuses) : IStartupFilter
+    {
+        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
+        {
+            app.Use(async (context, following) =>
+            {
+                if (refuses(context.Request))
+                    context.Response.StatusCode = StatusCodes.Status403Forbidden;
+                else
+                    await following();
+            });
+            next(app);
+        };
     }
 
     public void Dispose()

@@ -1,11 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
-using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Dbmses = Callisto.CompatibilityMatrix.Site.Components.Config.Dbms.Index;
 using Forms = Callisto.CompatibilityMatrix.Site.ViewModels.Config;
 
@@ -49,7 +46,7 @@ public class FormTests
     [Fact]
     public async Task ARefusedAddShowsAnErrorAndListsNothing()
     {
-        using var site = new Site(configureApi: builder => builder.ConfigureServices(services => services.AddSingleton<IStartupFilter, RefuseChanges>()));
+        using var site = Site.Refusing(request => !HttpMethods.IsGet(request.Method));
         using var ctx = site.Components();
         var toast = ctx.Render<ToastContainer>();
         var modal = ctx.Render<ModalContainer>();
@@ -64,21 +61,5 @@ public class FormTests
         toast.WaitForAssertion(() => Assert.Contains("You do not have access to this resource.", toast.Find(".toast-body").TextContent));
         Assert.Empty(modal.FindAll(".modal"));
         Assert.Empty(panel.FindAll("tr.interactive"));
-    }
-
-    /// <summary>The API answers 403 to everything but reads.</summary>
-    private sealed class RefuseChanges : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use((context, rest) =>
-            {
-                if (HttpMethods.IsGet(context.Request.Method))
-                    return rest();
-                context.Response.StatusCode = StatusCodes.Status403Forbidden;
-                return Task.CompletedTask;
-            });
-            next(app);
-        };
     }
 }

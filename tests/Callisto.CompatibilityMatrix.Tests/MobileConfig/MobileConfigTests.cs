@@ -1,9 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
-using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Panels = Callisto.CompatibilityMatrix.Site.Components.Config;
@@ -88,7 +86,7 @@ public class MobileConfigTests
     [Fact]
     public void ARefusedAddIsShownAsAnErrorToastAndNothingIsListed()
     {
-        using var site = new Site(configureApi: api => api.ConfigureServices(x => x.AddSingleton<IStartupFilter, RefuseChanges>()));
+        using var site = Site.Refusing(request => !HttpMethods.IsGet(request.Method));
         using var ctx = site.Components();
         var toasts = ctx.Render<ToastContainer>();
         var modal = ctx.Render<ModalContainer>();
@@ -103,21 +101,5 @@ public class MobileConfigTests
         toasts.WaitForAssertion(() => Assert.Contains("You do not have access to this resource.", toasts.Find(".toast.bg-danger").TextContent), Patience);
         modal.WaitForAssertion(() => Assert.Empty(modal.FindAll("input")), Patience);
         Assert.Empty(panel.FindAll("tr.interactive"));
-    }
-
-    /// <summary>An API that reads but answers every change with 403.</summary>
-    private sealed class RefuseChanges : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use(async (context, call) =>
-            {
-                if (HttpMethods.IsGet(context.Request.Method))
-                    await call();
-                else
-                    context.Response.StatusCode = StatusCodes.Status403Forbidden;
-            });
-            next(app);
-        };
     }
 }

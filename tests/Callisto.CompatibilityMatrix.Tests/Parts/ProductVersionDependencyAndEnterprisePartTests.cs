@@ -1,11 +1,7 @@
 using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
-using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Components = Callisto.CompatibilityMatrix.Site.Components.Products;
 using ConfigModel = Callisto.CompatibilityMatrix.Shared.Model.Config;
 using ProductModel = Callisto.CompatibilityMatrix.Shared.Model.Products;
@@ -52,7 +48,7 @@ public class ProductVersionDependencyAndEnterprisePartTests
     [Fact]
     public async Task APrerequisiteLeftUnchosenOrARefusedDeleteIsShownAsAnErrorToast()
     {
-        using var site = new Site(configureApi: builder => builder.ConfigureServices(services => services.AddSingleton<IStartupFilter>(new RefuseDeletes())));
+        using var site = Site.Refusing(request => request.Method == "DELETE");
         var (productID, productVersionID) = await AddVersion(site);
         await Dependency(site.Get<IServiceFactory>(), ".NET Framework 4.8");
         using var ctx = site.Components();
@@ -131,15 +127,4 @@ public class ProductVersionDependencyAndEnterprisePartTests
             builder.AddAttribute(4, "ProductVersionID", productVersionID);
             builder.CloseComponent();
         });
-
-    private class RefuseDeletes : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use((context, following) => context.Request.Method == "DELETE"
-                ? Results.StatusCode(StatusCodes.Status403Forbidden).ExecuteAsync(context)
-                : following());
-            next(app);
-        };
-    }
 }

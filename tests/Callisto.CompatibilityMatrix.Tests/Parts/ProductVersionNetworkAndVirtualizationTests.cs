@@ -1,7 +1,4 @@
 using Bunit;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.Extensions.DependencyInjection;
 using Callisto.CompatibilityMatrix.Site.Services;
 using Network = Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionNetwork;
 using Virtualization = Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionVirtualization;
@@ -21,7 +18,7 @@ public class ProductVersionNetworkAndVirtualizationTests
     [Fact]
     public async Task AnEditOrDeleteTheApiRefusesIsShownAsAnErrorAndTheListKept()
     {
-        using var site = new Site(configureApi: x => x.ConfigureServices(s => s.AddSingleton<IStartupFilter, RefuseChanges>()));
+        using var site = Site.Refusing(request => request.Method is "PUT" or "DELETE");
         await site.Get<IServiceFactory>().CreateVirtualizationsService().Create(new() { Product = "VMware ESXi" });
         await using var ctx = site.Components();
         var page = await ConfiguredItemPanel.Render<Virtualization.Index>(site, ctx);
@@ -44,20 +41,5 @@ public class ProductVersionNetworkAndVirtualizationTests
         page.Click(".modal-footer button");
         page.WaitForAssertion(() => Assert.Contains("An error occurred during the delete.", page.Find(".toast-body").TextContent));
         Assert.Equal("VMware ESXi", page.Listed());
-    }
-
-    private class RefuseChanges : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use((context, following) =>
-            {
-                if (context.Request.Method is not ("PUT" or "DELETE"))
-                    return following();
-                context.Response.StatusCode = 403;
-                return Task.CompletedTask;
-            });
-            next(app);
-        };
     }
 }

@@ -2,10 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Product = Callisto.CompatibilityMatrix.Site.ViewModels.Products.Product;
 using ProductsPage = Callisto.CompatibilityMatrix.Site.Pages.Administration.Products.Products.Index;
 using ProductPage = Callisto.CompatibilityMatrix.Site.Pages.Administration.Products.Products.Details;
@@ -134,7 +131,7 @@ public class ProductTests
     [Fact]
     public async Task ARefusedSaveIsShownAsAnErrorToast()
     {
-        using var site = new Site(configureApi: builder => builder.ConfigureServices(services => services.AddSingleton<IStartupFilter, RefuseChanges>()));
+        using var site = Site.Refusing(request => !HttpMethods.IsGet(request.Method));
         var toasts = new List<ToastOptions>();
         site.Get<IToastService>().OnShow += toasts.Add;
         var index = site.Get<Product.IndexViewModel>();
@@ -149,20 +146,5 @@ public class ProductTests
         Assert.Empty(index.Summaries);
         var toast = Assert.Single(toasts);
         Assert.Equal((ToastLevel.Error, "You do not have access to this resource."), (toast.ToastLevel, toast.Message));
-    }
-
-    private class RefuseChanges : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use(async (context, then) =>
-            {
-                if (HttpMethods.IsGet(context.Request.Method))
-                    await then();
-                else
-                    context.Response.StatusCode = StatusCodes.Status403Forbidden;
-            });
-            next(app);
-        };
     }
 }

@@ -2,10 +2,7 @@ using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Components.Reports;
 using Callisto.CompatibilityMatrix.Site.Services;
-using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Dependency = Callisto.CompatibilityMatrix.Shared.Model.Config.Dependency;
 using DependenciesPage = Callisto.CompatibilityMatrix.Site.Pages.Reports.Dependencies;
@@ -60,7 +57,7 @@ public class DependenciesTests
     [Fact]
     public async Task ARefusedReportIsShownAsAnErrorToast()
     {
-        using var site = new Site(configureApi: builder => builder.ConfigureServices(x => x.AddSingleton<IStartupFilter, RefuseReports>()));
+        using var site = Site.Refusing(request => request.Path.StartsWithSegments("/reports"));
         await site.Get<IServiceFactory>().CreateDependenciesService().Create(new Dependency.CreateRequest { Description = ".NET 10 Runtime" });
 
         using var ctx = site.Components();
@@ -73,21 +70,5 @@ public class DependenciesTests
         Assert.Equal(ToastLevel.Error, toast.ToastLevel);
         Assert.Equal("An error occurred loading the report.", toast.Message);
         Assert.Contains(".NET 10 Runtime", cut.Markup);
-    }
-
-    /// <summary>The API refuses the reports, as it does a user without access.</summary>
-    private class RefuseReports : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-        {
-            app.Use((HttpContext context, RequestDelegate then) =>
-            {
-                if (!context.Request.Path.StartsWithSegments("/reports"))
-                    return then(context);
-                context.Response.StatusCode = StatusCodes.Status403Forbidden;
-                return Task.CompletedTask;
-            });
-            next(app);
-        };
     }
 }

@@ -5,10 +5,6 @@ using Callisto.CompatibilityMatrix.Site.Components.Security.User;
 using Callisto.CompatibilityMatrix.Site.Pages.Administration.Security;
 using Callisto.CompatibilityMatrix.Site.Services;
 using Callisto.CompatibilityMatrix.Site.ViewModels.Security.User;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Product = Callisto.CompatibilityMatrix.Shared.Model.Products.Product;
 using User = Callisto.CompatibilityMatrix.Shared.Model.Security.User;
 
@@ -95,7 +91,7 @@ public class UserTests
     [Fact]
     public void AnAccessDeniedAnswerShowsTheAccessError()
     {
-        using var site = new Site(configureApi: builder => builder.ConfigureServices(x => x.AddSingleton<IStartupFilter, Forbid>()));
+        using var site = Site.Refusing(request => true);
         using var ctx = site.Components();
         var index = ctx.Render<Users>();
 
@@ -143,14 +139,4 @@ public class UserTests
 
     private static AngleSharp.Dom.IElement Row(AngleSharp.Dom.IElement table, string name) =>
         Assert.Single(table.QuerySelectorAll("tbody tr"), x => x.FirstElementChild!.TextContent.Trim() == name);
-
-    private class Forbid : IStartupFilter
-    {
-        public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) =>
-            app => app.Run(context =>
-            {
-                context.Response.StatusCode = StatusCodes.Status403Forbidden;
-                return Task.CompletedTask;
-            });
-    }
 }
