@@ -53,7 +53,7 @@ public class FormTests
         var panel = ctx.Render<Dbmses>();
         panel.WaitForAssertion(() => Assert.Empty(panel.FindAll(".spinner-overlay")));
 
-        var adding = panel.Find("a[title^='Add']").ClickAsync(new());
+        var adding = panel.InvokeAsync(() => panel.Find("a[title^='Add']").ClickAsync(new()));
         await modal.WaitForElement("input").ChangeAsync(new ChangeEventArgs { Value = "Oracle 19c" });
         await modal.Find("form").SubmitAsync();
         await adding;

@@ -20,7 +20,7 @@ public class PanelTests
 
     [Fact]
     public Task OperatingSystems() => AddRenameAndOpen<Panels.OperatingSystem.Index>("Windows 10", "Windows 11",
-        modal => modal.FindAll("input")[1].ChangeAsync(new ChangeEventArgs { Value = "7" }), "Sort Order7");
+        modal => modal.InvokeAsync(() => modal.FindAll("input")[1].ChangeAsync(new ChangeEventArgs { Value = "7" })), "Sort Order7");
 
     /// <summary>
     /// Through the rendered panel and its modals: adds <paramref name="name"/>, renames it <paramref name="renamed"/>,
@@ -37,7 +37,7 @@ public class PanelTests
         panel.WaitForAssertion(() => Assert.Empty(panel.FindAll(".spinner-overlay")));
         string Listed(IRenderedComponent<TIndex> cut) => cut.Find("tr.interactive td:nth-child(2)").TextContent.Trim();
 
-        var adding = panel.Find("a[title^='Add']").ClickAsync(new());
+        var adding = panel.InvokeAsync(() => panel.Find("a[title^='Add']").ClickAsync(new()));
         await modal.WaitForElement("input").ChangeAsync(new ChangeEventArgs { Value = name });
         if (fill is not null)
             await fill(modal);
@@ -45,14 +45,14 @@ public class PanelTests
         await adding;
         panel.WaitForAssertion(() => Assert.Equal(name, Listed(panel)));
 
-        var editing = panel.Find("a[title^='Edit']").ClickAsync(new());
+        var editing = panel.InvokeAsync(() => panel.Find("a[title^='Edit']").ClickAsync(new()));
         modal.WaitForAssertion(() => Assert.Equal(name, modal.Find("input").GetAttribute("value")));
-        await modal.Find("input").ChangeAsync(new ChangeEventArgs { Value = renamed });
+        await modal.InvokeAsync(() => modal.Find("input").ChangeAsync(new ChangeEventArgs { Value = renamed }));
         await modal.Find("form").SubmitAsync();
         await editing;
         panel.WaitForAssertion(() => Assert.Equal(renamed, Listed(panel)));
 
-        await panel.Find("tr.interactive").ClickAsync(new());
+        await panel.InvokeAsync(() => panel.Find("tr.interactive").ClickAsync(new()));
         panel.WaitForAssertion(() =>
         {
             var details = panel.Find("tr.child-content").TextContent;

@@ -25,18 +25,18 @@ public class ToolGroupTests
         var panel = ctx.Render<Index>();
         panel.WaitForAssertion(() => Assert.Empty(panel.FindAll(".spinner-overlay")));
 
-        var adding = panel.Find("a[title^='Add']").ClickAsync(new());
+        var adding = panel.InvokeAsync(() => panel.Find("a[title^='Add']").ClickAsync(new()));
         modal.WaitForAssertion(() => Assert.Contains("Log Viewer", modal.Find("select").TextContent));
-        await modal.Find("select").ChangeAsync(new ChangeEventArgs { Value = suite.ProductID.ToString() });
+        await modal.InvokeAsync(() => modal.Find("select").ChangeAsync(new ChangeEventArgs { Value = suite.ProductID.ToString() }));
         await modal.Find("form").SubmitAsync();
         await adding;
         panel.WaitForAssertion(() => Assert.Equal("Admin Suite", panel.Find("tr.interactive td:nth-child(2)").TextContent.Trim()));
 
-        await panel.Find("tr.interactive").ClickAsync(new());
+        await panel.InvokeAsync(() => panel.Find("tr.interactive").ClickAsync(new()));
         panel.WaitForAssertion(() => Assert.Contains("Tools", panel.Find("tr.child-content dl").TextContent));
-        var editing = panel.Find("a[title^='Edit the products']").ClickAsync(new());
+        var editing = panel.InvokeAsync(() => panel.Find("a[title^='Edit the products']").ClickAsync(new()));
         modal.WaitForAssertion(() => Assert.Equal("Log Viewer", modal.Find("tbody td").TextContent));
-        await modal.Find("input[type=checkbox]").ChangeAsync(new ChangeEventArgs { Value = true });
+        await modal.InvokeAsync(() => modal.Find("input[type=checkbox]").ChangeAsync(new ChangeEventArgs { Value = true }));
         await modal.Find("form").SubmitAsync();
         await editing;
         panel.WaitForAssertion(() => Assert.Equal("Log Viewer", panel.Find("tr.child-content tbody td").TextContent));

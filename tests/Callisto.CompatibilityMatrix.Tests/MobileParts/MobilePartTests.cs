@@ -57,7 +57,10 @@ public class MobilePartTests
 
         await Click(cut, $"a[title='Add a new {part}.']");
         if (id is null)
-            modal.WaitForElement("input[type=checkbox]", Patience).Change(true);
+        {
+            modal.WaitForElement("input[type=checkbox]", Patience);
+            modal.Change("input[type=checkbox]", true);
+        }
         else
         {
             Assert.Equal(name, modal.WaitForElement($"option[value='{id}']", Patience).TextContent);

@@ -22,7 +22,8 @@ public class UserTests
         index.WaitForAssertion(() => Assert.Empty(index.FindAll(".spinner-overlay")));
 
         index.Click("a[title='Add a new user.']");
-        modal.WaitForElement("input").Change("Ada Lovelace");
+        modal.WaitForElement("input");
+        modal.Change("input", "Ada Lovelace");
         modal.Submit("form");
         index.WaitForAssertion(() => Assert.Contains("Ada Lovelace", index.Find("tbody").TextContent));
 
@@ -47,9 +48,10 @@ public class UserTests
         var modal = ctx.Render<ModalContainer>();
         var details = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
 
-        details.WaitForElement("a[title=\"Edit this user's roles.\"]").Click();
+        details.WaitForElement("a[title=\"Edit this user's roles.\"]");
+        details.Click("a[title=\"Edit this user's roles.\"]");
         modal.WaitForAssertion(() => Row(modal, "Product Creator"));
-        Row(modal, "Product Creator").QuerySelector("input")!.Change(true);
+        modal.On(() => Row(modal, "Product Creator").QuerySelector("input")!.Change(true));
         modal.Submit("form");
         details.WaitForAssertion(() => Assert.Equal("Product Creator", Assert.Single(details.FindAll("table")[0].QuerySelectorAll("tbody tr")).FirstElementChild!.TextContent));
 
@@ -72,10 +74,11 @@ public class UserTests
         var modal = ctx.Render<ModalContainer>();
         var details = ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID));
 
-        details.WaitForElement("a[title=\"Edit this user's products.\"]").Click();
+        details.WaitForElement("a[title=\"Edit this user's products.\"]");
+        details.Click("a[title=\"Edit this user's products.\"]");
         modal.WaitForAssertion(() => Row(modal, "Callisto Server"));
-        Row(modal, "Callisto Server").QuerySelectorAll("input")[1].Change(true);
-        Row(modal, "Callisto Client").QuerySelectorAll("input")[0].Change(true);
+        modal.On(() => Row(modal, "Callisto Server").QuerySelectorAll("input")[1].Change(true));
+        modal.On(() => Row(modal, "Callisto Client").QuerySelectorAll("input")[0].Change(true));
         modal.Submit("form");
         ShowsProducts(details);
         ShowsProducts(ctx.Render<Details>(p => p.Add(x => x.UserID, user.UserID)));
