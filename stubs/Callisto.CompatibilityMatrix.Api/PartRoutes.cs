@@ -42,9 +42,18 @@ public static class PartRoutes
         ["enterprise-client-operating-systems"] = "OperatingSystem",
         ["enterprise-database-server-dbmses"] = "Dbms",
         ["enterprise-database-server-operating-systems"] = "OperatingSystem",
+        ["integrated-products"] = "IntegratedProduct",
+        ["licenses"] = "License",
+        ["lifecycle-policies"] = "LifecyclePolicy",
+        ["networks"] = "Network",
+        ["optional-products"] = "OptionalProduct",
+        ["virtualizations"] = "Virtualization",
+        ["remote-client-technology-application-publishing-products"] = "ApplicationPublishingProduct",
+        ["remote-client-technology-dbmses"] = "Dbms",
+        ["remote-client-technology-operating-systems"] = "OperatingSystem",
     };
 
-    /// <summary>A part may only be added or changed to point at a configured item that exists: 400 with the message otherwise.</summary>
+    /// <summary>A part, or a product through its type, may only be added or changed to point at a configured item that exists: 400 with the message otherwise.</summary>
     private static void RefuseUnknownItems(this WebApplication app)
     {
         var store = app.Services.GetRequiredService<Store>();
@@ -52,7 +61,13 @@ public static class PartRoutes
         app.Use(async (context, next) =>
         {
             var path = context.Request.Path.Value!.Split('/', StringSplitOptions.RemoveEmptyEntries);
-            if (context.Request.Method is "POST" or "PUT" && path is ["products", _, "versions", _, var part, ..] && Items.TryGetValue(part, out var entity))
+            var entity = path switch
+            {
+                ["products", _, "versions", _, var part, ..] => Items.GetValueOrDefault(part),
+                ["products"] or ["products", _] => "ProductType",
+                _ => null,
+            };
+            if (context.Request.Method is "POST" or "PUT" && entity is not null)
             {
                 context.Request.EnableBuffering();
                 JsonObject body;

@@ -15,7 +15,7 @@ internal static class ConfiguredItemPanel
     public static async Task<Page> Render<TIndex>(Site site, BunitContext ctx) where TIndex : IComponent
     {
         var services = site.Get<IServiceFactory>();
-        var product = await services.CreateProductsService().Create(new() { Name = "Callisto", ProductTypeID = 1 });
+        var product = await services.CreateProductsService().Create(new() { Name = "Callisto", ProductTypeID = (await services.CreateProductTypesService().Create(new() { Name = "Server" })).ID });
         var version = await services.CreateProductVersionsService().Create(product.ProductID, new() { Version = "1.0", Name = "First" });
 
         return ctx.Render(b =>

@@ -109,7 +109,7 @@ public class ProductVersionDependencyAndEnterprisePartTests
     private static async Task<(int ProductID, int ProductVersionID)> AddVersion(Site site)
     {
         var services = site.Get<IServiceFactory>();
-        var product = await services.CreateProductsService().Create(new ProductModel.Product.CreateModel { Name = "Callisto", ProductTypeID = 1 });
+        var product = await services.CreateProductsService().Create(new ProductModel.Product.CreateModel { Name = "Callisto", ProductTypeID = (await services.CreateProductTypesService().Create(new() { Name = "Server" })).ID });
         var version = await services.CreateProductVersionsService().Create(product.ProductID, new ProductModel.ProductVersion.CreateModel { Version = "1.0", Name = "Callisto 1.0" });
         return (product.ProductID, version.ProductVersionID);
     }

@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using Bunit;
 using Callisto.AspNetCore.Components.Blazor;
 using Callisto.CompatibilityMatrix.Site.Services;
-using Microsoft.AspNetCore.Http;
 using Product = Callisto.CompatibilityMatrix.Site.ViewModels.Products.Product;
 using ProductsPage = Callisto.CompatibilityMatrix.Site.Pages.Administration.Products.Products.Index;
 using ProductPage = Callisto.CompatibilityMatrix.Site.Pages.Administration.Products.Products.Details;
@@ -131,7 +130,7 @@ public class ProductTests
     [Fact]
     public async Task ARefusedSaveIsShownAsAnErrorToast()
     {
-        using var site = Site.Refusing(request => !HttpMethods.IsGet(request.Method));
+        using var site = new Site();
         var toasts = new List<ToastOptions>();
         site.Get<IToastService>().OnShow += toasts.Add;
         var index = site.Get<Product.IndexViewModel>();
@@ -145,6 +144,6 @@ public class ProductTests
 
         Assert.Empty(index.Summaries);
         var toast = Assert.Single(toasts);
-        Assert.Equal((ToastLevel.Error, "You do not have access to this resource."), (toast.ToastLevel, toast.Message));
+        Assert.Equal((ToastLevel.Error, "ProductType 0 does not exist."), (toast.ToastLevel, toast.Message));
     }
 }

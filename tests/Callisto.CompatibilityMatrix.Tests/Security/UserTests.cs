@@ -67,8 +67,9 @@ public class UserTests
     {
         using var site = new Site();
         var services = site.Get<IServiceFactory>();
-        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Server", ProductTypeID = 1 });
-        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Client", ProductTypeID = 1 });
+        var type = await services.CreateProductTypesService().Create(new() { Name = "Server" });
+        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Server", ProductTypeID = type.ID });
+        await services.CreateProductsService().Create(new Product.CreateModel { Name = "Callisto Client", ProductTypeID = type.ID });
         var user = await services.CreateUsersService().Create(new User.CreateModel { Name = "Ada" });
         using var ctx = site.Components();
         var modal = ctx.Render<ModalContainer>();
