@@ -69,6 +69,6 @@ public class DependenciesTests
         var toast = toasts[0];
         Assert.Equal(ToastLevel.Error, toast.ToastLevel);
         Assert.Equal("An error occurred loading the report.", toast.Message);
-        Assert.Contains(".NET 10 Runtime", cut.Markup);
+        cut.WaitForAssertion(() => Assert.Contains(".NET 10 Runtime", cut.Markup));
     }
 }
