@@ -14,9 +14,7 @@ internal static class ConfiguredItemPanel
 
     public static async Task<Page> Render<TIndex>(Site site, BunitContext ctx) where TIndex : IComponent
     {
-        var services = site.Get<IServiceFactory>();
-        var product = await services.CreateProductsService().Create(new() { Name = "Callisto", ProductTypeID = (await services.CreateProductTypesService().Create(new() { Name = "Server" })).ID });
-        var version = await services.CreateProductVersionsService().Create(product.ProductID, new() { Version = "1.0", Name = "First" });
+        var (productID, productVersionID) = await Reports.Record.Version(site, "Callisto", "1.0");
 
         return ctx.Render(b =>
         {
@@ -27,8 +25,8 @@ internal static class ConfiguredItemPanel
             b.OpenComponent<ToastContainer>(2);
             b.CloseComponent();
             b.OpenComponent<TIndex>(3);
-            b.AddAttribute(4, "ProductID", product.ProductID);
-            b.AddAttribute(5, "ProductVersionID", version.ProductVersionID);
+            b.AddAttribute(4, "ProductID", productID);
+            b.AddAttribute(5, "ProductVersionID", productVersionID);
             b.CloseComponent();
         });
     }

@@ -4,7 +4,6 @@ using Callisto.CompatibilityMatrix.Site.Services;
 using Microsoft.AspNetCore.Components;
 using Components = Callisto.CompatibilityMatrix.Site.Components.Products;
 using ConfigModel = Callisto.CompatibilityMatrix.Shared.Model.Config;
-using ProductModel = Callisto.CompatibilityMatrix.Shared.Model.Products;
 
 namespace Callisto.CompatibilityMatrix.Tests.Parts;
 
@@ -106,13 +105,7 @@ public class ProductVersionDependencyAndEnterprisePartTests
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("tbody tr.interactive")));
     }
 
-    private static async Task<(int ProductID, int ProductVersionID)> AddVersion(Site site)
-    {
-        var services = site.Get<IServiceFactory>();
-        var product = await services.CreateProductsService().Create(new ProductModel.Product.CreateModel { Name = "Callisto", ProductTypeID = (await services.CreateProductTypesService().Create(new() { Name = "Server" })).ID });
-        var version = await services.CreateProductVersionsService().Create(product.ProductID, new ProductModel.ProductVersion.CreateModel { Version = "1.0", Name = "Callisto 1.0" });
-        return (product.ProductID, version.ProductVersionID);
-    }
+    private static Task<(int ProductID, int ProductVersionID)> AddVersion(Site site) => Reports.Record.Version(site, "Callisto", "1.0");
 
     /// <summary>A version's panel as its details show it, with the site's modal and toast containers.</summary>
     private static IRenderedComponent<IComponent> Render<TIndex>(BunitContext ctx, int productID, int productVersionID) where TIndex : IComponent =>
