@@ -86,9 +86,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Config.OperatingSystem
                     form.AddAttribute(44, "class", "modal-footer");
                     form.AddMarkupContent(45, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
                     form.OpenElement(46, "button");
-                    form.AddAttribute(47, "class", "btn btn-secondary");
-                    form.AddAttribute(48, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                    form.AddContent(49, "Cancel");
+                    form.AddAttribute(47, "type", "button");
+                    form.AddAttribute(48, "class", "btn btn-secondary");
+                    form.AddAttribute(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                    form.AddContent(50, "Cancel");
                     form.CloseElement();
                     form.CloseElement();
                 }));
