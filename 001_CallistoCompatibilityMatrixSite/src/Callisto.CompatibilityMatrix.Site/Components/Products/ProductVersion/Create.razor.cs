@@ -152,9 +152,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersion
             builder.AddAttribute(65, "class", "modal-footer");
             builder.AddMarkupContent(66, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
             builder.OpenElement(67, "button");
-            builder.AddAttribute(68, "class", "btn btn-secondary");
-            builder.AddAttribute(69, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-            builder.AddContent(70, "Cancel");
+            builder.AddAttribute(68, "type", "button");
+            builder.AddAttribute(69, "class", "btn btn-secondary");
+            builder.AddAttribute(70, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+            builder.AddContent(71, "Cancel");
             builder.CloseElement();
             builder.CloseElement();
         }
