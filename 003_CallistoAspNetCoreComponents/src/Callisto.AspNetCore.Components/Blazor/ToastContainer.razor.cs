@@ -32,7 +32,7 @@ public class ToastContainer : ComponentBase, IDisposable
 
     private void CloseTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
-        HideToast();
+        _ = InvokeAsync(HideToast);
     }
 
     private void ToastService_OnShow(ToastOptions options)
