@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Text.RegularExpressions;
 
 namespace Callisto.AspNetCore.Components;
 
@@ -16,10 +17,20 @@ public static class StringExtensions
         var hyperlinkBeginnings = new string[] { "http", "www" };
         var words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 
-        foreach (var word in words.Where(x => hyperlinkBeginnings.Any(y => x.StartsWith(y, StringComparison.InvariantCultureIgnoreCase))))
+        var links = words.Where(x => hyperlinkBeginnings.Any(y => x.StartsWith(y, StringComparison.InvariantCultureIgnoreCase)))
+            .Select(word => WebUtility.HtmlEncode(word.Trim(' ', '.', ',')))
+            .Distinct()
+            .OrderByDescending(x => x.Length)
+            .ToList();
+
+        if (links.Count > 0)
         {
-            var actual = WebUtility.HtmlEncode(word.Trim(' ', '.', ','));
-            results = results.Replace(actual, $"<a href=\"{actual}\" target=\"_blank\">{actual}</a>");
+            results = Regex.Replace(results, string.Join("|", links.Select(Regex.Escape)), match =>
+            {
+                var actual = match.Value;
+                var href = actual.StartsWith("www", StringComparison.InvariantCultureIgnoreCase) ? "https://" + actual : actual;
+                return $"<a href=\"{href}\" target=\"_blank\">{actual}</a>";
+            });
         }
 
         return results;
