@@ -66,9 +66,10 @@ public class Create : ComponentBase, IModalContent
                 form.AddAttribute(40, "class", "modal-footer");
                 form.AddMarkupContent(41, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                 form.OpenElement(42, "button");
-                form.AddAttribute(43, "class", "btn btn-secondary");
-                form.AddAttribute(44, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                form.AddContent(45, "Cancel");
+                form.AddAttribute(43, "type", "button");
+                form.AddAttribute(44, "class", "btn btn-secondary");
+                form.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                form.AddContent(46, "Cancel");
                 form.CloseElement();
                 form.CloseElement();
             }));

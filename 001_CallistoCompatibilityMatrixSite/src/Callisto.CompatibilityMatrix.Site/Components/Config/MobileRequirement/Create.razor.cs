@@ -76,9 +76,10 @@ public class Create : ComponentBase, IModalContent
                 formBuilder.AddAttribute(40, "class", "modal-footer");
                 formBuilder.AddMarkupContent(41, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                 formBuilder.OpenElement(42, "button");
-                formBuilder.AddAttribute(43, "class", "btn btn-secondary");
-                formBuilder.AddAttribute(44, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                formBuilder.AddContent(45, "Cancel");
+                formBuilder.AddAttribute(43, "type", "button");
+                formBuilder.AddAttribute(44, "class", "btn btn-secondary");
+                formBuilder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                formBuilder.AddContent(46, "Cancel");
                 formBuilder.CloseElement();
                 formBuilder.CloseElement();
             }));

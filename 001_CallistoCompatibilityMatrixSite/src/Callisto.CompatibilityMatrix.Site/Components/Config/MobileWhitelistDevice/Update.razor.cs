@@ -80,9 +80,10 @@ public class Update : ComponentBase, IModalContent
                 formBuilder.AddAttribute(41, "class", "modal-footer");
                 formBuilder.AddMarkupContent(42, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                 formBuilder.OpenElement(43, "button");
-                formBuilder.AddAttribute(44, "class", "btn btn-secondary");
-                formBuilder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                formBuilder.AddContent(46, "Cancel");
+                formBuilder.AddAttribute(44, "type", "button");
+                formBuilder.AddAttribute(45, "class", "btn btn-secondary");
+                formBuilder.AddAttribute(46, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                formBuilder.AddContent(47, "Cancel");
                 formBuilder.CloseElement();
                 formBuilder.CloseElement();
             }));

@@ -71,9 +71,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Config.Network
                     form.AddAttribute(34, "class", "modal-footer");
                     form.AddMarkupContent(35, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
                     form.OpenElement(36, "button");
-                    form.AddAttribute(37, "class", "btn btn-secondary");
-                    form.AddAttribute(38, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                    form.AddContent(39, "Cancel");
+                    form.AddAttribute(37, "type", "button");
+                    form.AddAttribute(38, "class", "btn btn-secondary");
+                    form.AddAttribute(39, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                    form.AddContent(40, "Cancel");
                     form.CloseElement();
                     form.CloseElement();
                 }));

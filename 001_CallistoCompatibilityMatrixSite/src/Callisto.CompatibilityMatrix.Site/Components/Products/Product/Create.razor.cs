@@ -176,9 +176,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.Product
             builder.AddAttribute(105, "class", "modal-footer");
             builder.AddMarkupContent(106, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
             builder.OpenElement(107, "button");
-            builder.AddAttribute(108, "class", "btn btn-secondary");
-            builder.AddAttribute(109, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(ViewModel.Close)));
-            builder.AddContent(110, "Cancel");
+            builder.AddAttribute(108, "type", "button");
+            builder.AddAttribute(109, "class", "btn btn-secondary");
+            builder.AddAttribute(110, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(ViewModel.Close)));
+            builder.AddContent(111, "Cancel");
             builder.CloseElement();
             builder.CloseElement();
         }

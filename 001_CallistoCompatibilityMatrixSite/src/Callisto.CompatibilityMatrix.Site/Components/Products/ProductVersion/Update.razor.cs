@@ -159,9 +159,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersion
 		    form.AddAttribute(85, "class", "modal-footer");
 		    form.AddMarkupContent(86, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
 		    form.OpenElement(87, "button");
-		    form.AddAttribute(88, "class", "btn btn-secondary");
-		    form.AddAttribute(89, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-		    form.AddContent(90, "Cancel");
+		    form.AddAttribute(88, "type", "button");
+		    form.AddAttribute(89, "class", "btn btn-secondary");
+		    form.AddAttribute(90, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+		    form.AddContent(91, "Cancel");
 		    form.CloseElement();
 		    form.CloseElement();
 	    }

@@ -101,9 +101,10 @@ public class Update : ComponentBase, IModalContent
                 form.AddAttribute(49, "class", "modal-footer");
                 form.AddMarkupContent(50, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
                 form.OpenElement(51, "button");
-                form.AddAttribute(52, "class", "btn btn-secondary");
-                form.AddAttribute(53, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                form.AddContent(54, "Cancel");
+                form.AddAttribute(52, "type", "button");
+                form.AddAttribute(53, "class", "btn btn-secondary");
+                form.AddAttribute(54, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                form.AddContent(55, "Cancel");
                 form.CloseElement();
                 form.CloseElement();
             }));

@@ -103,9 +103,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionLi
             builder.AddAttribute(26, "class", "modal-footer");
             builder.AddMarkupContent(27, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
             builder.OpenElement(28, "button");
-            builder.AddAttribute(29, "class", "btn btn-secondary");
-            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-            builder.AddContent(31, "Cancel");
+            builder.AddAttribute(29, "type", "button");
+            builder.AddAttribute(30, "class", "btn btn-secondary");
+            builder.AddAttribute(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+            builder.AddContent(32, "Cancel");
             builder.CloseElement();
             builder.CloseElement();
         }

@@ -130,9 +130,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionLi
             builder.AddAttribute(32, "class", "modal-footer");
             builder.AddMarkupContent(33, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
             builder.OpenElement(34, "button");
-            builder.AddAttribute(35, "class", "btn btn-secondary");
-            builder.AddAttribute(36, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-            builder.AddContent(37, "Cancel");
+            builder.AddAttribute(35, "type", "button");
+            builder.AddAttribute(36, "class", "btn btn-secondary");
+            builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+            builder.AddContent(38, "Cancel");
             builder.CloseElement();
             builder.CloseElement();
         }

@@ -126,9 +126,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionMo
                     form.AddAttribute(61, "class", "modal-footer");
                     form.AddMarkupContent(62, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                     form.OpenElement(63, "button");
-                    form.AddAttribute(64, "class", "btn btn-secondary");
-                    form.AddAttribute(65, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                    form.AddContent(66, "Cancel");
+                    form.AddAttribute(64, "type", "button");
+                    form.AddAttribute(65, "class", "btn btn-secondary");
+                    form.AddAttribute(66, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                    form.AddContent(67, "Cancel");
                     form.CloseElement();
                     form.CloseElement();
                 }));

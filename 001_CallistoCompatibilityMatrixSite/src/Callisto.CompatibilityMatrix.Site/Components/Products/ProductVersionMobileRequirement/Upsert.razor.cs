@@ -110,9 +110,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionMo
                     form.AddAttribute(53, "class", "modal-footer");
                     form.AddMarkupContent(54, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                     form.OpenElement(55, "button");
-                    form.AddAttribute(56, "class", "btn btn-secondary");
-                    form.AddAttribute(57, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, this.ViewModel.Close));
-                    form.AddContent(58, "Cancel");
+                    form.AddAttribute(56, "type", "button");
+                    form.AddAttribute(57, "class", "btn btn-secondary");
+                    form.AddAttribute(58, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, this.ViewModel.Close));
+                    form.AddContent(59, "Cancel");
                     form.CloseElement();
                     form.CloseElement();
                 }));

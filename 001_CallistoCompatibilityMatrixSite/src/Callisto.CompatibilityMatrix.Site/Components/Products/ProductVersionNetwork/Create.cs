@@ -134,9 +134,10 @@ public class Create : ComponentBase, IModalContent
         builder.AddAttribute(57, "class", "modal-footer");
         builder.AddMarkupContent(58, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
         builder.OpenElement(59, "button");
-        builder.AddAttribute(60, "class", "btn btn-secondary");
-        builder.AddAttribute(61, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-        builder.AddContent(62, "Cancel");
+        builder.AddAttribute(60, "type", "button");
+        builder.AddAttribute(61, "class", "btn btn-secondary");
+        builder.AddAttribute(62, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+        builder.AddContent(63, "Cancel");
         builder.CloseElement();
         builder.CloseElement();
     }

@@ -91,9 +91,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionOp
                 __builder3.AddAttribute(57, "class", "modal-footer");
                 __builder3.AddMarkupContent(58, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
                 __builder3.OpenElement(59, "button");
-                __builder3.AddAttribute(60, "class", "btn btn-secondary");
-                __builder3.AddAttribute(61, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new Action(ViewModel.Close)));
-                __builder3.AddContent(62, "Cancel");
+                __builder3.AddAttribute(60, "type", "button");
+                __builder3.AddAttribute(61, "class", "btn btn-secondary");
+                __builder3.AddAttribute(62, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new Action(ViewModel.Close)));
+                __builder3.AddContent(63, "Cancel");
                 __builder3.CloseElement();
                 __builder3.CloseElement();
                 }));

@@ -105,9 +105,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionRe
 					formBuilder.AddAttribute(57, "class", "modal-footer");
 					formBuilder.AddMarkupContent(58, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>");
 					formBuilder.OpenElement(59, "button");
-					formBuilder.AddAttribute(60, "class", "btn btn-secondary");
-					formBuilder.AddAttribute(61, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-					formBuilder.AddContent(62, "Cancel");
+					formBuilder.AddAttribute(60, "type", "button");
+					formBuilder.AddAttribute(61, "class", "btn btn-secondary");
+					formBuilder.AddAttribute(62, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+					formBuilder.AddContent(63, "Cancel");
 					formBuilder.CloseElement();
 					formBuilder.CloseElement();
 				}));

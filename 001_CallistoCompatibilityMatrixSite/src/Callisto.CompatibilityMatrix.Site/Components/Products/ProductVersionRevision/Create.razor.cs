@@ -137,9 +137,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Products.ProductVersionRe
             builder.AddAttribute(71, "class", "modal-footer");
             builder.AddMarkupContent(72, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
             builder.OpenElement(73, "button");
-            builder.AddAttribute(74, "class", "btn btn-secondary");
-            builder.AddAttribute(75, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(ViewModel.Close)));
-            builder.AddContent(76, "Cancel");
+            builder.AddAttribute(74, "type", "button");
+            builder.AddAttribute(75, "class", "btn btn-secondary");
+            builder.AddAttribute(76, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(ViewModel.Close)));
+            builder.AddContent(77, "Cancel");
             builder.CloseElement();
             builder.CloseElement();
         }

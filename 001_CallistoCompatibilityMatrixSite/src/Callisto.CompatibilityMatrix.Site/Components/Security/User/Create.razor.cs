@@ -98,9 +98,10 @@ namespace Callisto.CompatibilityMatrix.Site.Components.Security.User
                 builder.AddMarkupContent(41, "<button class=\"btn btn-primary\" type=\"submit\">OK</button>\r\n            ");
 
                 builder.OpenElement(42, "button");
-                builder.AddAttribute(43, "class", "btn btn-secondary");
-                builder.AddAttribute(44, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
-                builder.AddContent(45, "Cancel");
+                builder.AddAttribute(43, "type", "button");
+                builder.AddAttribute(44, "class", "btn btn-secondary");
+                builder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ViewModel.Close));
+                builder.AddContent(46, "Cancel");
                 builder.CloseElement();
 
                 builder.CloseElement();
