@@ -101,5 +101,6 @@ public class MobileConfigTests
         toasts.WaitForAssertion(() => Assert.Contains("You do not have access to this resource.", toasts.Find(".toast.bg-danger").TextContent), Patience);
         modal.WaitForAssertion(() => Assert.Empty(modal.FindAll("input")), Patience);
         Assert.Empty(panel.FindAll("tr.interactive"));
+        toasts.WaitForAssertion(() => Assert.Empty(toasts.FindAll(".toast-visible")), Patience);
     }
 }
